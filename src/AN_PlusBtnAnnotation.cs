@@ -1,0 +1,11 @@
+/// <summary>
+/// ANNOTATION_NONE is 0, so an unset value means no annotation.
+/// </summary>
+public enum AN_PlusBtnAnnotation
+{
+	ANNOTATION_NONE,
+
+	ANNOTATION_BUBBLE,
+
+	ANNOTATION_INLINE,
+}

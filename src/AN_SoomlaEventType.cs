@@ -1,0 +1,10 @@
+/// <summary>
+/// Starts at 1, so a default value of 0 matches no member.
+/// </summary>
+public enum AN_SoomlaEventType
+{
+	SOOMLA_EVENT_STARTED = 1,
+	SOOMLA_EVENT_FINISHED = 2,
+	SOOMLA_EVENT_CNACELED = 3,
+	SOOMLA_EVENT_FAILED = 4
+}

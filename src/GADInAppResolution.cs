@@ -1,0 +1,10 @@
+/// <summary>
+/// RESOLUTION_SUCCESS is 0, so an unset value reads as success.
+/// </summary>
+public enum GADInAppResolution
+{
+	RESOLUTION_SUCCESS,
+	RESOLUTION_FAILURE,
+	RESOLUTION_INVALID_PRODUCT,
+	RESOLUTION_CANCELLED
+}

@@ -1,0 +1,15 @@
+/// <summary>
+/// STATE_UNLOCKED is 0, so a default value reads as unlocked.
+/// </summary>
+public enum GPAchievementState
+{
+	STATE_UNLOCKED = 0,
+	STATE_REVEALED = 1,
+	STATE_HIDDEN = 2,
+}
+
+public enum GPAchievementType
+{
+	TYPE_STANDARD = 0,
+	TYPE_INCREMENTAL = 1,
+}

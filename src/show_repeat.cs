@@ -1,0 +1,17 @@
+using UnityEngine;
+
+public class show_repeat : MonoBehaviour
+{
+	public GameObject fngr;
+
+	// Use this for initialization
+	private void Start()
+	{
+		// An unsaved "tuto" key reads as 0, so the finger stays visible.
+		var @int = PlayerPrefs.GetInt("tuto");
+		if (@int == 1)
+		{
+			fngr.SetActive(false);
+		}
+	}
+}

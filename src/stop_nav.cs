@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class stop_nav : MonoBehaviour {
+	
+	void stop_navigation(){
+		main.isup = false;
+	}
+}
