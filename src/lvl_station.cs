@@ -12,7 +12,7 @@ public class lvl_station : MonoBehaviour {
 
     void Start()
     {
-        lvlhscore = PlayerPrefs.GetInt("Level Score");
+        lvlhscore = PlayerPrefs.GetInt("total_score");
 
 
         Text highscore = GameObject.Find("hiscore").GetComponent<Text>();

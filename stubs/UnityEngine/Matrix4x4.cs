@@ -1,0 +1,92 @@
+// Part of the Unity engine stand-in: Matrix4x4 (real maths, as GUI.matrix and GUIUtility.RotateAroundPivot use it).
+namespace UnityEngine
+{
+	public struct Matrix4x4
+	{
+		public float m00, m01, m02, m03;
+		public float m10, m11, m12, m13;
+		public float m20, m21, m22, m23;
+		public float m30, m31, m32, m33;
+
+		public static Matrix4x4 identity
+		{
+			get { return new Matrix4x4 { m00 = 1f, m11 = 1f, m22 = 1f, m33 = 1f }; }
+		}
+
+		public static Matrix4x4 zero { get { return new Matrix4x4(); } }
+
+		public float this[int row, int column]
+		{
+			get
+			{
+				switch (row * 4 + column)
+				{
+					case 0: return m00; case 1: return m01; case 2: return m02; case 3: return m03;
+					case 4: return m10; case 5: return m11; case 6: return m12; case 7: return m13;
+					case 8: return m20; case 9: return m21; case 10: return m22; case 11: return m23;
+					case 12: return m30; case 13: return m31; case 14: return m32; case 15: return m33;
+					default: throw new System.IndexOutOfRangeException("Invalid matrix index!");
+				}
+			}
+			set
+			{
+				switch (row * 4 + column)
+				{
+					case 0: m00 = value; break; case 1: m01 = value; break; case 2: m02 = value; break; case 3: m03 = value; break;
+					case 4: m10 = value; break; case 5: m11 = value; break; case 6: m12 = value; break; case 7: m13 = value; break;
+					case 8: m20 = value; break; case 9: m21 = value; break; case 10: m22 = value; break; case 11: m23 = value; break;
+					case 12: m30 = value; break; case 13: m31 = value; break; case 14: m32 = value; break; case 15: m33 = value; break;
+					default: throw new System.IndexOutOfRangeException("Invalid matrix index!");
+				}
+			}
+		}
+
+		public bool isIdentity { get { return this == identity; } }
+
+		/// <summary>Translation * rotation * scale.</summary>
+		public static Matrix4x4 TRS(Vector3 pos, Quaternion q, Vector3 s)
+		{
+			Vector3 c0 = q * Vector3.right * s.x, c1 = q * Vector3.up * s.y, c2 = q * Vector3.forward * s.z;
+			return new Matrix4x4
+			{
+				m00 = c0.x, m01 = c1.x, m02 = c2.x, m03 = pos.x,
+				m10 = c0.y, m11 = c1.y, m12 = c2.y, m13 = pos.y,
+				m20 = c0.z, m21 = c1.z, m22 = c2.z, m23 = pos.z,
+				m33 = 1f
+			};
+		}
+
+		public static Matrix4x4 operator *(Matrix4x4 a, Matrix4x4 b)
+		{
+			Matrix4x4 r = new Matrix4x4();
+			for (int i = 0; i < 4; i++)
+				for (int j = 0; j < 4; j++)
+					r[i, j] = a[i, 0] * b[0, j] + a[i, 1] * b[1, j] + a[i, 2] * b[2, j] + a[i, 3] * b[3, j];
+			return r;
+		}
+
+		public static bool operator ==(Matrix4x4 a, Matrix4x4 b)
+		{
+			for (int i = 0; i < 16; i++) if (a[i / 4, i % 4] != b[i / 4, i % 4]) return false;
+			return true;
+		}
+
+		public static bool operator !=(Matrix4x4 a, Matrix4x4 b) { return !(a == b); }
+
+		public override bool Equals(object other) { return other is Matrix4x4 m && this == m; }
+		public override int GetHashCode() { return System.HashCode.Combine(m00, m11, m22, m33, m03, m13, m01, m10); }
+
+		/// <summary>The point transformed by the affine part (no projection).</summary>
+		public Vector3 MultiplyPoint3x4(Vector3 p)
+		{
+			return new Vector3(m00 * p.x + m01 * p.y + m02 * p.z + m03,
+				m10 * p.x + m11 * p.y + m12 * p.z + m13,
+				m20 * p.x + m21 * p.y + m22 * p.z + m23);
+		}
+
+		public Vector3 MultiplyVector(Vector3 v)
+		{
+			return new Vector3(m00 * v.x + m01 * v.y + m02 * v.z, m10 * v.x + m11 * v.y + m12 * v.z, m20 * v.x + m21 * v.y + m22 * v.z);
+		}
+	}
+}
