@@ -87,6 +87,7 @@ public static class Scenes
 		m.toaomSlider = NewSlider(sliderName);
 		m.getFoodCash = Obj("getFoodCash", false);
 		m.NoFoodCash = Obj("NoFoodCash", false);
+		With<AudioSource>("Canvas");
 		go.SetActive(true);
 		return m;
 	}
@@ -123,7 +124,7 @@ public static class Scenes
 		settings.bar = new Texture2D(64, 64);
 		settings.req_obj = Obj("request", false);
 		settings.ScreenpointToAlign = SettingManager.AlignmentScreenpoint.TopRight;
-		settings.offset = new Vector2(-200f, 40f);
+		settings.offset = new Vector2(-250f, 40f);
 		bar.SetActive(true);
 	}
 
@@ -145,7 +146,6 @@ public static class Scenes
 		start.SetActive(true);
 		main m = MainObject("Food_Slider");
 		Sound();
-		With<AudioSource>("Canvas");
 		GameObject counter = Obj("ads_counter", false);
 		counter.AddComponent<ads_cnt>().ads_obj = ads;
 		counter.SetActive(true);
@@ -168,7 +168,7 @@ public static class Scenes
 		links.textures = Textures(3);
 		links.bar = new Texture2D(64, 64);
 		links.ScreenpointToAlign = WebManager.AlignmentScreenpoint.BottomRight;
-		links.offset = new Vector2(-40f, -40f);
+		links.offset = new Vector2(-150f, -40f);
 		web.SetActive(true);
 		GameObject share = Obj("share", false);
 		my_sharing sharing = share.AddComponent<my_sharing>();

@@ -5,6 +5,7 @@ using System.IO;
 using System.Runtime.CompilerServices;
 using ORKFramework;
 using UnityEngine;
+using UnityEngine.Advertisements;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -30,6 +31,8 @@ static class Game
 		Scenes.Install();
 		UM_InAppPurchaseManager.PaidForTests = false;
 		UM_GameServiceManager.ConnectedForTests = false;
+		Advertisement.ready = false;
+		Advertisement.nextResult = ShowResult.Finished;
 		output = new StringWriter();
 		Console.SetOut(output);
 	}
