@@ -254,6 +254,7 @@ public static class Scenes
 		hero.AddComponent<MyPwr>();
 		CombatantDefinition h = ORK.Combatants.Define(HeroId, hero, 1, 120, 100, 100, 20, 8, 5, 5, 6, 6, 3, 0);
 		h.experienceStatus = Experience;
+		h.maxValues[MagicPoints] = 100;
 		h.experience = new[] { 26, 60, 110, 180, 270, 380, 510, 660, 830, 1020 };
 		List<GameObject> prefabs = new List<GameObject>();
 		foreach (var kind in birds)
