@@ -17,6 +17,17 @@ public static class Program
 
 	static void Say(string line) { Console.WriteLine("> " + line); }
 
+	/// <summary>Plays on for the given seconds; when the second tutorial pauses the game, the player reads
+	/// it and taps its button.</summary>
+	static void Play(float seconds)
+	{
+		EngineHost.Run(seconds);
+		if (!GameObject.Find("F_Tuttorial")) return;
+		Say("Tutorial: the game pauses to explain the fight; OK");
+		GameObject.Find("F_Tuttorial").SetActive(false);
+		GameObject.Find("tutorial").GetComponent<Tut>().save_tut();
+	}
+
 	public static void Main()
 	{
 		Scenes.Install();
@@ -50,10 +61,10 @@ public static class Program
 		Say("The cage drops");
 		GameObject.Find("Boxy").SendMessage("stop_navigation");
 		GameObject.Find("lvl").SendMessage("Fighting", CageDropScore);
-		EngineHost.Run(5.5f);
+		Play(5.5f);
 		Say(main.in_battle ? "The battle starts against " + ORK.Battle.Enemies.Members.Count + " birds" : "No battle");
 		Battle();
-		EngineHost.Run(1f);
+		Play(1f);
 
 		int stars = 0;
 		foreach (string star in new[] { "star_1", "star_2", "star_3" }) if (GameObject.Find(star)) stars++;
@@ -107,7 +118,7 @@ public static class Program
 				Say(hero.GetName() + " falls");
 				ORK.Battle.EndBattle(BattleOutcome.Defeat);
 			}
-			EngineHost.Run(0.5f);
+			Play(0.5f);
 		}
 	}
 }

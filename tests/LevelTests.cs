@@ -9,9 +9,6 @@ public class LevelTests
 {
 	static int Count(string tag) { return GameObject.FindGameObjectsWithTag(tag).Length; }
 
-	/// <summary>Frames of 0.02 s, a bounded count: a paused game (timeScale 0) would hold EngineHost.Run.</summary>
-	static void Frames(float seconds) { for (int i = 0; i < Mathf.RoundToInt(seconds / 0.02f); i++) EngineHost.Step(); }
-
 	[Fact]
 	public void ALevelShowsItsGoalSizesTheCatchAreaFromTheFoodAndCatchesTheBirdsUnderTheCage()
 	{
@@ -93,11 +90,11 @@ public class LevelTests
 		FightTests.Level(1);
 		Assert.True(GameObject.Find("Tuttorial"));
 		Assert.True(GameObject.Find("fngr"));
-		main.droped = true;
-		Frames(8.7f);
+		GameObject.Find("Boxy").SendMessage("stop_navigation");
+		EngineHost.Run(8.7f);
 		Assert.False(GameObject.Find("F_Tuttorial"));
 		Assert.Equal(1f, Time.timeScale);
-		Frames(0.2f);
+		EngineHost.Run(0.2f);
 		Assert.True(GameObject.Find("F_Tuttorial"));
 		Assert.Equal(0f, Time.timeScale);
 		Assert.False(GameObject.Find("zr1") || GameObject.Find("zr2") || GameObject.Find("zr3"));
@@ -106,11 +103,11 @@ public class LevelTests
 		Assert.Equal(1f, Time.timeScale);
 		Assert.Equal(1, PlayerPrefs.GetInt("tuto"));
 		Assert.True(GameObject.Find("zr1") && GameObject.Find("zr2") && GameObject.Find("zr3"));
-		Frames(1f);
+		EngineHost.Run(1f);
 		Assert.Equal(1f, Time.timeScale);
 		Game.Load("lvl 1");
-		main.droped = true;
-		Frames(10f);
+		GameObject.Find("Boxy").SendMessage("stop_navigation");
+		EngineHost.Run(10f);
 		Assert.False(GameObject.Find("Tuttorial"));
 		Assert.False(GameObject.Find("F_Tuttorial"));
 		Assert.False(GameObject.Find("fngr"));

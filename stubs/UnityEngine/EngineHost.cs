@@ -72,11 +72,11 @@ namespace UnityEngine
 			Input.EndFrame();
 		}
 
-		/// <summary>Steps frames until the given seconds of game time have passed.</summary>
+		/// <summary>Steps frames for the given seconds of real time (a paused game still takes them).</summary>
 		public static void Run(float seconds, float dt = 0.02f)
 		{
-			float end = Time.time + seconds;
-			while (Time.time < end - 0.0001f && !quitRequested) Step(dt);
+			float end = Time.unscaledTime + seconds;
+			while (Time.unscaledTime < end - 0.0001f && !quitRequested) Step(dt);
 		}
 
 		/// <summary>A left click on a scene object: the mouse is down this frame and the object gets OnMouseDown.</summary>
