@@ -5,14 +5,12 @@ namespace UnityEngine
 {
 	public sealed class AnimationClip : Object { }
 
-	/// <summary>Animator parameters (bools, triggers, floats, ints), the state set by CrossFade or Play, and layer weights.</summary>
+	/// <summary>Animator parameters (bools and triggers), the state set by CrossFade, and layer weights.</summary>
 	public sealed class Animator : Behaviour
 	{
 		sealed class State
 		{
 			public readonly Dictionary<string, bool> bools = new Dictionary<string, bool>();
-			public readonly Dictionary<string, float> floats = new Dictionary<string, float>();
-			public readonly Dictionary<string, int> ints = new Dictionary<string, int>();
 			public readonly Dictionary<int, string> states = new Dictionary<int, string>();
 			public readonly Dictionary<int, float> weights = new Dictionary<int, float>();
 		}
@@ -25,25 +23,14 @@ namespace UnityEngine
 		public void SetBool(string name, bool value) { S.bools[name] = value; }
 		public bool GetBool(string name) { return S.bools.TryGetValue(name, out bool b) && b; }
 
-		/// <summary>Set until ResetTrigger (no transition consumes it here); GetBool reads it.</summary>
+		/// <summary>Set until a transition consumes it (none does here); GetBool reads it.</summary>
 		public void SetTrigger(string name) { S.bools[name] = true; }
-		public void ResetTrigger(string name) { S.bools[name] = false; }
 
-		public void SetFloat(string name, float value) { S.floats[name] = value; }
-		public float GetFloat(string name) { return S.floats.TryGetValue(name, out float f) ? f : 0f; }
-
-		public void SetInteger(string name, int value) { S.ints[name] = value; }
-		public int GetInteger(string name) { return S.ints.TryGetValue(name, out int i) ? i : 0; }
 
 		/// <summary>The state becomes the layer's current state at once (layer -1 means the base layer).</summary>
 		public void CrossFade(string stateName, float transitionDuration, int layer = -1, float normalizedTime = float.NegativeInfinity)
 		{
 			S.states[layer < 0 ? 0 : layer] = stateName;
-		}
-
-		public void Play(string stateName, int layer = -1, float normalizedTime = float.NegativeInfinity)
-		{
-			CrossFade(stateName, 0f, layer, normalizedTime);
 		}
 
 		public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex)
@@ -80,8 +67,6 @@ namespace UnityEngine
 			}
 		}
 
-		public AnimationClip clip;
-
 		/// <summary>The state of the clip added under this name, or null.</summary>
 		public AnimationState this[string name] { get { return States.Find(s => s.name == name); } }
 
@@ -89,24 +74,8 @@ namespace UnityEngine
 		{
 			States.RemoveAll(s => s.name == newName);
 			States.Add(new AnimationState(clip, newName));
-			if (this.clip == null) this.clip = clip;
 		}
 
-		public bool isPlaying { get { return States.Exists(s => s.enabled); } }
-
-		public bool IsPlaying(string name) { AnimationState s = this[name]; return s != null && s.enabled; }
-
-		/// <summary>Plays the default clip.</summary>
-		public bool Play() { return clip != null && Play(States.Find(s => s.clip == clip)?.name ?? ""); }
-
-		/// <summary>Plays the named clip alone; false when there is no such clip.</summary>
-		public bool Play(string animation)
-		{
-			AnimationState target = this[animation];
-			if (target == null) return false;
-			foreach (AnimationState s in States) s.enabled = s == target;
-			return true;
-		}
 	}
 
 	public sealed class AnimationState
@@ -118,8 +87,6 @@ namespace UnityEngine
 		public string name { get; set; }
 		public AnimationClip clip { get; private set; }
 
-		/// <summary>True while this clip plays.</summary>
-		public bool enabled { get; set; }
 
 		/// <summary>Animates only this transform (and, when recursive, its children).</summary>
 		public void AddMixingTransform(Transform mix, bool recursive = true)

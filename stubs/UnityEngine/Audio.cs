@@ -5,10 +5,8 @@ namespace UnityEngine
 
 	public sealed class AudioSource : Behaviour
 	{
-		public AudioClip clip;
 		public float volume = 1f;
 		public bool mute;
-		public bool loop;
 
 		/// <summary>True from Play or PlayOneShot until Stop (no clip ever ends here).</summary>
 		public bool isPlaying { get; private set; }
@@ -18,7 +16,6 @@ namespace UnityEngine
 
 		public void Play() { isPlaying = true; }
 
-		public void PlayOneShot(AudioClip clip) { PlayOneShot(clip, 1f); }
 
 		public void PlayOneShot(AudioClip clip, float volumeScale)
 		{

@@ -27,8 +27,6 @@ namespace UnityEngine
 
 		public Vector3 velocity { get { return moving; } }
 
-		public bool isStopped { get { return halted; } set { if (value) Stop(); else Resume(); } }
-
 		/// <summary>As in Unity, an agent that is not active and enabled refuses (an error, and false).</summary>
 		public bool SetDestination(Vector3 target)
 		{

@@ -48,14 +48,6 @@ namespace UnityEngine
 
 		public Material(Shader shader) { this.shader = shader; }
 
-		public Material(Material source)
-		{
-			shader = source.shader;
-			name = source.name;
-			foreach (KeyValuePair<string, Color> c in source.Props.colors) Props.colors[c.Key] = c.Value;
-			foreach (KeyValuePair<string, float> f in source.Props.floats) Props.floats[f.Key] = f.Value;
-		}
-
 		Properties Props
 		{
 			get
@@ -100,8 +92,6 @@ namespace UnityEngine
 		public Material material;
 		public bool castShadows = true;
 		public bool receiveShadows = true;
-
-		public Material sharedMaterial { get { return material; } set { material = value; } }
 	}
 
 	public class MeshRenderer : Renderer { }

@@ -35,13 +35,6 @@ namespace UnityEngine
 		public override int height { get { return h; } }
 		public TextureFormat format { get; private set; }
 
-		/// <summary>Pixel (0, 0) is the bottom left; coordinates outside wrap round, as with Unity's default Repeat.</summary>
-		public Color GetPixel(int x, int y) { return pixels[Index(x, y)]; }
-
-		public void SetPixel(int x, int y, Color color) { pixels[Index(x, y)] = color; }
-
-		int Index(int x, int y) { return ((y % h + h) % h) * w + (x % w + w) % w; }
-
 		/// <summary>Copies the screen's pixels in source to (destX, destY): nothing renders here, so the screen is black.</summary>
 		public void ReadPixels(Rect source, int destX, int destY, bool recalculateMipMaps = true)
 		{

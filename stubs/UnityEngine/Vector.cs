@@ -97,7 +97,6 @@ namespace UnityEngine
 			return d <= maxDistanceDelta || d == 0f ? target : current + to / d * maxDistanceDelta;
 		}
 
-		public static Vector3 Scale(Vector3 a, Vector3 b) { return new Vector3(a.x * b.x, a.y * b.y, a.z * b.z); }
 
 		/// <summary>The angle between the two directions, in degrees (0..180).</summary>
 		public static float Angle(Vector3 from, Vector3 to)
