@@ -6,7 +6,7 @@ using UnityEngine;
 namespace ORKFramework.Behaviours {
 
 public class CombatantComponent : MonoBehaviour {
-	private Combatant held;
+	[SerializeField] private Combatant held;
 
 	/// <summary>The combatant this object is. A copy of the object (Instantiate copies the field)
 	/// gets a new combatant of the same kind on first use, as each object is its own combatant.</summary>

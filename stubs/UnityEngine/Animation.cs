@@ -8,39 +8,31 @@ namespace UnityEngine
 	/// <summary>Animator parameters (bools and triggers), the state set by CrossFade, and layer weights.</summary>
 	public sealed class Animator : Behaviour
 	{
-		sealed class State
-		{
-			public readonly Dictionary<string, bool> bools = new Dictionary<string, bool>();
-			public readonly Dictionary<int, string> states = new Dictionary<int, string>();
-			public readonly Dictionary<int, float> weights = new Dictionary<int, float>();
-		}
+		readonly Dictionary<string, bool> bools = new Dictionary<string, bool>();
+		readonly Dictionary<int, string> states = new Dictionary<int, string>();
+		readonly Dictionary<int, float> weights = new Dictionary<int, float>();
 
-		PerInstance<State> state;
-
-		// A copy made by Instantiate starts from the defaults, as Unity's does.
-		State S { get { return PerInstance<State>.Get(ref state, this, old => new State()); } }
-
-		public void SetBool(string name, bool value) { S.bools[name] = value; }
-		public bool GetBool(string name) { return S.bools.TryGetValue(name, out bool b) && b; }
+		public void SetBool(string name, bool value) { bools[name] = value; }
+		public bool GetBool(string name) { return bools.TryGetValue(name, out bool b) && b; }
 
 		/// <summary>Set until a transition consumes it (none does here); GetBool reads it.</summary>
-		public void SetTrigger(string name) { S.bools[name] = true; }
+		public void SetTrigger(string name) { bools[name] = true; }
 
 
 		/// <summary>The state becomes the layer's current state at once (layer -1 means the base layer).</summary>
 		public void CrossFade(string stateName, float transitionDuration, int layer = -1, float normalizedTime = float.NegativeInfinity)
 		{
-			S.states[layer < 0 ? 0 : layer] = stateName;
+			states[layer < 0 ? 0 : layer] = stateName;
 		}
 
 		public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex)
 		{
-			return new AnimatorStateInfo(S.states.TryGetValue(layerIndex, out string name) ? name : null);
+			return new AnimatorStateInfo(states.TryGetValue(layerIndex, out string name) ? name : null);
 		}
 
 		/// <summary>The base layer weighs 1 and the others 0 until set.</summary>
-		public void SetLayerWeight(int layerIndex, float weight) { S.weights[layerIndex] = weight; }
-		public float GetLayerWeight(int layerIndex) { return S.weights.TryGetValue(layerIndex, out float w) ? w : layerIndex == 0 ? 1f : 0f; }
+		public void SetLayerWeight(int layerIndex, float weight) { weights[layerIndex] = weight; }
+		public float GetLayerWeight(int layerIndex) { return weights.TryGetValue(layerIndex, out float w) ? w : layerIndex == 0 ? 1f : 0f; }
 	}
 
 	public struct AnimatorStateInfo
@@ -55,17 +47,7 @@ namespace UnityEngine
 	/// <summary>The legacy Animation component: clips by name, each with its AnimationState.</summary>
 	public sealed class Animation : Behaviour
 	{
-		PerInstance<List<AnimationState>> state;
-
-		// A copy made by Instantiate has the same clips, with fresh states.
-		List<AnimationState> States
-		{
-			get
-			{
-				return PerInstance<List<AnimationState>>.Get(ref state, this, old =>
-					old == null ? new List<AnimationState>() : old.ConvertAll(s => new AnimationState(s.clip, s.name)));
-			}
-		}
+		readonly List<AnimationState> States = new List<AnimationState>();
 
 		/// <summary>The state of the clip added under this name, or null.</summary>
 		public AnimationState this[string name] { get { return States.Find(s => s.name == name); } }

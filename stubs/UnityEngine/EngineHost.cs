@@ -253,7 +253,8 @@ namespace UnityEngine
 			foreach (Transform child in go.transform.children.ToArray()) WakeTree(child.gameObject);
 		}
 
-		/// <summary>Copies the script's fields (arrays element by element); references into the cloned tree point to the copies.</summary>
+		/// <summary>Copies the serialized fields (public or [SerializeField]; arrays element by element), as Unity does;
+		/// references into the cloned tree point to the copies. Other fields keep the copy's own defaults.</summary>
 		static void CopyFields(Component from, Component to, Dictionary<Object, Object> map)
 		{
 			if (from is Behaviour fb) ((Behaviour)to).enabled = fb.enabled;
@@ -261,6 +262,7 @@ namespace UnityEngine
 			{
 				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 				{
+					if (!f.IsPublic && f.GetCustomAttribute<SerializeField>() == null) continue;
 					object value = f.GetValue(from);
 					if (value is Array array && !f.FieldType.IsValueType)
 					{

@@ -36,46 +36,24 @@ namespace UnityEngine
 
 	public class Material : Object
 	{
-		sealed class Properties
-		{
-			public readonly Dictionary<string, Color> colors = new Dictionary<string, Color>();
-			public readonly Dictionary<string, float> floats = new Dictionary<string, float>();
-		}
-
-		PerInstance<Properties> state;
+		readonly Dictionary<string, Color> colors = new Dictionary<string, Color>();
+		readonly Dictionary<string, float> floats = new Dictionary<string, float>();
 
 		public Shader shader;
 
 		public Material(Shader shader) { this.shader = shader; }
 
-		Properties Props
-		{
-			get
-			{
-				return PerInstance<Properties>.Get(ref state, this, old =>
-				{
-					Properties p = new Properties();
-					if (old != null)
-					{
-						foreach (KeyValuePair<string, Color> c in old.colors) p.colors[c.Key] = c.Value;
-						foreach (KeyValuePair<string, float> f in old.floats) p.floats[f.Key] = f.Value;
-					}
-					return p;
-				});
-			}
-		}
-
 		/// <summary>The "_Color" property.</summary>
 		public Color color { get { return GetColor("_Color"); } set { SetColor("_Color", value); } }
 
-		public void SetColor(string propertyName, Color value) { Props.colors[propertyName] = value; }
+		public void SetColor(string propertyName, Color value) { colors[propertyName] = value; }
 
 		/// <summary>A property never set reads as clear (0, 0, 0, 0).</summary>
-		public Color GetColor(string propertyName) { return Props.colors.TryGetValue(propertyName, out Color c) ? c : Color.clear; }
+		public Color GetColor(string propertyName) { return colors.TryGetValue(propertyName, out Color c) ? c : Color.clear; }
 
-		public void SetFloat(string propertyName, float value) { Props.floats[propertyName] = value; }
+		public void SetFloat(string propertyName, float value) { floats[propertyName] = value; }
 
-		public float GetFloat(string propertyName) { return Props.floats.TryGetValue(propertyName, out float f) ? f : 0f; }
+		public float GetFloat(string propertyName) { return floats.TryGetValue(propertyName, out float f) ? f : 0f; }
 	}
 
 	public static class RenderSettings

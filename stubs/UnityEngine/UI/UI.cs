@@ -11,10 +11,10 @@ namespace UnityEngine.UI
 	/// <summary>value stays within minValue..maxValue (whole numbers when wholeNumbers), as in Unity.</summary>
 	public class Slider : Selectable
 	{
-		float min;
-		float max = 1f;
-		float current;
-		bool whole;
+		[SerializeField] float min;
+		[SerializeField] float max = 1f;
+		[SerializeField] float current;
+		[SerializeField] bool whole;
 
 		public float minValue { get { return min; } set { min = value; this.value = current; } }
 		public float maxValue { get { return max; } set { max = value; this.value = current; } }
