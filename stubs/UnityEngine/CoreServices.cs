@@ -91,10 +91,13 @@ namespace UnityEngine
 		}
 	}
 
-	/// <summary>Saved in a file (UNITY_PLAYERPREFS names it), so a second run is not a first run.</summary>
+	/// <summary>Saved in a file (UNITY_PLAYERPREFS names it) on Save and when the program ends, as Unity saves on
+	/// quit, so a second run is not a first run.</summary>
 	public static class PlayerPrefs
 	{
 		static readonly Dictionary<string, object> values = Load();
+
+		static PlayerPrefs() { AppDomain.CurrentDomain.ProcessExit += (sender, e) => Save(); }
 
 		static string FilePath
 		{
@@ -136,11 +139,7 @@ namespace UnityEngine
 			File.WriteAllLines(FilePath, lines);
 		}
 
-		static void Set(string key, object value)
-		{
-			values[key] = value;
-			Save();
-		}
+		static void Set(string key, object value) { values[key] = value; }
 
 		// A value saved under another type reads as the default, as in Unity.
 		public static int GetInt(string key, int defaultValue = 0) { return values.TryGetValue(key, out object v) && v is int i ? i : defaultValue; }
@@ -157,17 +156,9 @@ namespace UnityEngine
 
 		public static bool HasKey(string key) { return values.ContainsKey(key); }
 
-		public static void DeleteKey(string key)
-		{
-			values.Remove(key);
-			Save();
-		}
+		public static void DeleteKey(string key) { values.Remove(key); }
 
-		public static void DeleteAll()
-		{
-			values.Clear();
-			Save();
-		}
+		public static void DeleteAll() { values.Clear(); }
 	}
 
 	public enum KeyCode
