@@ -48,7 +48,7 @@ namespace UnityEngine
 
 		public static T FindObjectOfType<T>() where T : Object
 		{
-			foreach (GameObject go in EngineHost.objects.ToArray())
+			foreach (GameObject go in EngineHost.objects)
 			{
 				if (!go.activeInHierarchy) continue;
 				foreach (Component c in go.components) if (c is T found && !c.destroyed) return found;
@@ -168,7 +168,7 @@ namespace UnityEngine
 		/// <summary>Active objects only, as in Unity.</summary>
 		public static GameObject Find(string name)
 		{
-			foreach (GameObject go in EngineHost.objects.ToArray()) if (go.name == name && go.activeInHierarchy) return go;
+			foreach (GameObject go in EngineHost.objects) if (go.name == name && go.activeInHierarchy) return go;
 			return null;
 		}
 
