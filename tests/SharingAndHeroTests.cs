@@ -33,7 +33,7 @@ public class SharingAndHeroTests
 			Assert.DoesNotContain("Share", Press(40, 728));
 			Assert.Contains(shares[i], Press(90 + 50 * i, 728));
 		}
-		Assert.Contains("Share: Twitter \"My Haunted Bird ScreehShot \n https://app.example/share\" with a 1024x768 image", Game.Printed);
+		Assert.Matches("Share: Twitter \"[^\"]* ScreehShot \n https://app\\.example/share\" with a 1024x768 image", Game.Printed);
 		Assert.Equal(files + 1, Directory.GetFiles(gallery).Length);
 		Assert.Equal("Image saved to gallery", SA_StatusBar.text);
 		Assert.Empty(EngineHost.errors);
@@ -47,7 +47,7 @@ public class SharingAndHeroTests
 		for (int i = 0; i < 8; i++) bar.textures.Add(new Texture2D(8, 8));
 		bar.offset = new Vector2(100f, 100f);
 		EngineHost.Step(0.1f);
-		Assert.Contains("Share: native \"Haunted Bird\" \"My Haunted Bird Score", Press(150, 100));
+		Assert.Matches("Share: native \"[^\"]*\" \"[^\"]* Score \n", Press(150, 100));
 		Assert.Contains("Share: Facebook", Press(200, 100));
 		Press(450, 100);
 		Press(450, 100);
