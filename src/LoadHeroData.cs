@@ -28,19 +28,19 @@ public class LoadHeroData : MonoBehaviour
 
 	public Slider Exp_Slider;	
 	public Slider Mp_Slider;
-	private int Hero_level = PlayerPrefs.GetInt ("Hero_level");
-	private int Hero_Exp = PlayerPrefs.GetInt ("Hero_Exp");
-	private int Hero_Mony = PlayerPrefs.GetInt ("Hero_Mony");
-	private int Hero_MxExp = PlayerPrefs.GetInt ("Hero_MxExp");
-	private int Hero_MnExp = PlayerPrefs.GetInt ("Hero_MnExp");		
-	private int Hero_mp = PlayerPrefs.GetInt ("Hero_mp");
-	private int Hero_Mxmp = PlayerPrefs.GetInt ("Hero_Mxmp");
-	private int total_score = PlayerPrefs.GetInt ("total_score");
-	private string my_Hero_Name = PlayerPrefs.GetString ("Hero_Name");
+	private int Hero_level;
+	private int Hero_Exp;
+	private int Hero_Mony;
+	private int Hero_MxExp;
+	private int Hero_MnExp;		
+	private int Hero_mp;
+	private int Hero_Mxmp;
+	private int total_score;
+	private string my_Hero_Name;
 
-	private int ist_first_time = PlayerPrefs.GetInt ("First time");
+	private int ist_first_time;
 
-	private int diamy = PlayerPrefs.GetInt ("diamond");
+	private int diamy;
 	//Start
 	void Start () 
 	{

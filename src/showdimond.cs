@@ -3,7 +3,7 @@ using UnityEngine;
 
 public class showdimond : MonoBehaviour
 {
-	private int diamy = PlayerPrefs.GetInt("diamond");
+	private int diamy;
 
 	// Use this for initialization
 	private void Start()

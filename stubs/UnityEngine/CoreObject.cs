@@ -117,7 +117,7 @@ namespace UnityEngine
 
 		public Component AddComponent(Type type)
 		{
-			Component c = (Component)Activator.CreateInstance(type, true);
+			Component c = EngineHost.Construct(type);
 			c.gameObject = this;
 			components.Add(c);
 			if (activeInHierarchy) EngineHost.Wake(c);

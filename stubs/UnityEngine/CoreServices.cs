@@ -139,14 +139,20 @@ namespace UnityEngine
 			File.WriteAllLines(FilePath, lines);
 		}
 
-		static void Set(string key, object value) { values[key] = value; }
+		static void Set(string key, object value) { Allowed("Set"); values[key] = value; }
+
+		/// <summary>As in Unity, a MonoBehaviour's constructor or field initializer may not use PlayerPrefs.</summary>
+		static void Allowed(string call)
+		{
+			if (EngineHost.constructing) throw new InvalidOperationException(call + " is not allowed to be called from a MonoBehaviour constructor (or instance field initializer), call it in Awake or Start instead.");
+		}
 
 		// A value saved under another type reads as the default, as in Unity.
-		public static int GetInt(string key, int defaultValue = 0) { return values.TryGetValue(key, out object v) && v is int i ? i : defaultValue; }
+		public static int GetInt(string key, int defaultValue = 0) { Allowed("GetInt"); return values.TryGetValue(key, out object v) && v is int i ? i : defaultValue; }
 
-		public static float GetFloat(string key, float defaultValue = 0f) { return values.TryGetValue(key, out object v) && v is float f ? f : defaultValue; }
+		public static float GetFloat(string key, float defaultValue = 0f) { Allowed("GetFloat"); return values.TryGetValue(key, out object v) && v is float f ? f : defaultValue; }
 
-		public static string GetString(string key, string defaultValue = "") { return values.TryGetValue(key, out object v) && v is string s ? s : defaultValue; }
+		public static string GetString(string key, string defaultValue = "") { Allowed("GetString"); return values.TryGetValue(key, out object v) && v is string s ? s : defaultValue; }
 
 		public static void SetInt(string key, int value) { Set(key, value); }
 

@@ -24,6 +24,17 @@ namespace UnityEngine
 		/// <summary>Exceptions thrown by scripts the engine called; logged and kept, as the player goes on.</summary>
 		public static readonly List<Exception> errors = new List<Exception>();
 
+		/// <summary>True while a component's constructor and field initializers run, where Unity refuses
+		/// engine calls such as PlayerPrefs.</summary>
+		internal static bool constructing;
+
+		internal static Component Construct(Type type)
+		{
+			constructing = true;
+			try { return (Component)Activator.CreateInstance(type, true); }
+			finally { constructing = false; }
+		}
+
 		/// <summary>A prefab or other asset: not in the scene, so nothing finds or runs it until it is cloned.</summary>
 		public static GameObject Prefab(string name) { return new GameObject(name, true); }
 
@@ -236,7 +247,7 @@ namespace UnityEngine
 			foreach (Component c in source.components)
 			{
 				if (c is Transform) continue;
-				Component made = (Component)Activator.CreateInstance(c.GetType(), true);
+				Component made = Construct(c.GetType());
 				made.gameObject = copy;
 				copy.components.Add(made);
 				map[c] = made;
