@@ -670,7 +670,10 @@ public class DayOrNight : MonoBehaviour
 			{
 				RotatingLight.color = Color.Lerp(NightColor, DayColor, BlendValue * 2f);
 				// Equals 1.8 times BlendValue, so intensity climbs from 0 to 0.9 by midday.
-				Sun.intensity = BlendValue * 2f - 0.1f * BlendValue * 2f;
+				if ((bool)Sun)
+				{
+					Sun.intensity = BlendValue * 2f - 0.1f * BlendValue * 2f;
+				}
 				RotatingLight.intensity = BlendValue * 2f - 0.1f * BlendValue * 2f;
 			}
 			// Each of the six segments spans a sixth of the day. BlendValue * 6 - k maps segment k
@@ -736,7 +739,10 @@ public class DayOrNight : MonoBehaviour
 				RotatingLight.color = Color.Lerp(DayColor, NightColor, BlendValue * 2f - 1f);
 				// At 0.5 this gives 1 - 0 - 0.1 = 0.9, matching midday. At 0.95 it gives 0.1 -
 				// 0.19 = -0.09, so late-night intensity goes below zero.
-				Sun.intensity = 1f - (BlendValue - 0.5f) * 2f - 0.1f * BlendValue * 2f;
+				if ((bool)Sun)
+				{
+					Sun.intensity = 1f - (BlendValue - 0.5f) * 2f - 0.1f * BlendValue * 2f;
+				}
 				RotatingLight.intensity = 1f - (BlendValue - 0.5f) * 2f - 0.1f * BlendValue * 2f;
 			}
 			if (BlendValue < 0.66666f)

@@ -235,6 +235,10 @@ public class SettingsAndMotionTests
 		Near(new Color(0.5f, 0f, 0.5f), RenderSettings.fogColor);
 		Near(Color.gray, RenderSettings.ambientLight);
 		Assert.True(RenderSettings.fog);
+		sky.Sun = null;
+		sky.WorkingCycle = true;
+		EngineHost.Step();
+		Assert.Empty(EngineHost.errors);
 	}
 
 	[Fact]
