@@ -581,11 +581,12 @@ public class lvl_Adap : MonoBehaviour {
 						// to walk the pet to its spawn point.
 						p.GetComponent<NavMeshAgent>().enabled = false;
 						agroup.Join(p.GetComponent<CombatantComponent>().combatant);
+						p.GetComponent<NavMeshAgent>().enabled = true;
 					}
                     p.tag = "pet";
                     p.GetComponent<MyPwr>().is_aliance = true;
                     p.GetComponent<NavMeshAgent>().SetDestination (pet_spawn_point[cnt_pet].position);
-					GameObject.Find("lvl_war").GetComponent<Fight_Control>().Aliance[cnt_pet] = p;
+					GameObject.Find("lvl_war").GetComponent<Fight_Control>().Aliance[GameObject.Find("lvl_war").GetComponent<Fight_Control>().aliance_count] = p;
                     p.GetComponent<NavMeshAgent>().Stop();
                     p.transform.LookAt(GameObject.Find("pet_stand").transform.position);
                     p.GetComponent<NavMeshAgent>().Resume();
@@ -593,7 +594,7 @@ public class lvl_Adap : MonoBehaviour {
                     GameObject.Find("lvl_war").GetComponent<Fight_Control>().cur_aliance_total_health = GameObject.Find("lvl_war").GetComponent<Fight_Control>().aliance_total_health;
                     p.GetComponent<MyPwr>().is_aliance = true;
 					agroup.Join(p.GetComponent<CombatantComponent>().combatant);
-					GameObject.Find("lvl_war").GetComponent<Fight_Control>().aliance_count = cnt_pet ;
+					GameObject.Find("lvl_war").GetComponent<Fight_Control>().aliance_count++ ;
 					cnt_pet++ ;
 				}
 			}
@@ -627,7 +628,7 @@ public class lvl_Adap : MonoBehaviour {
         PlayerPrefs.SetInt("Hero_mp", combatant.Status[STATUS_MAGIC_POINTS].GetValue());
         PlayerPrefs.SetInt("Hero_Mxmp", my_Hero.Status[STATUS_MAGIC_POINTS].GetMaxValue());
         main.Hero_MxExp = my_Hero.Status[STATUS_EXPERIENCE].GetMaxValue();
-        main.Hero_Mxmp = my_Hero.Status[STATUS_EXPERIENCE].GetMaxValue();
+        main.Hero_Mxmp = my_Hero.Status[STATUS_MAGIC_POINTS].GetMaxValue();
         for (int x = 0; x < 12; x++) {
             PlayerPrefs.SetInt("Hero_Status_" + x, my_Hero.Status[x].GetMinValue());
         }
@@ -700,6 +701,8 @@ public class lvl_Adap : MonoBehaviour {
             if (GameObject.Find("lvl_war")) { GameObject.Find("lvl_war").GetComponent<Fight_Control>().cur_aliance_total_health = my_Hero.Status[STATUS_HEALTH].GetValue(); }
             if (GameObject.Find("lvl_war")) { GameObject.Find("lvl_war").GetComponent<Fight_Control>().cnt_health(); }
             my_Hero.Status[STATUS_HEALTH].Changed -= StatusValueChanged;
+            my_Hero.Status[STATUS_EXPERIENCE].Changed -= StatusValueChanged;
+            my_Hero.Status[STATUS_MAGIC_POINTS].Changed -= mpStatusValueChanged;
             if (my_Hero != null) {
                 my_Hero.LevelChanged -= LevelChanged;
             }
@@ -773,8 +776,8 @@ public class lvl_Adap : MonoBehaviour {
             }
         }
 	/// <summary>
-	/// Does nothing unless score_tmp is above 0. Each call adds score_tmp to total_score again, so
-	/// the total grows by one level score per call.
+	/// Does nothing unless score_tmp is above 0. It adds score_tmp to total_score and clears it, so
+	/// later calls after the same battle add nothing.
 	/// </summary>
 	public void save_scr() {
         if (main.score_tmp > 0) {
@@ -793,6 +796,7 @@ public class lvl_Adap : MonoBehaviour {
             }
             main.score = main.score_tmp;
             main.total_score += main.score_tmp;
+            main.score_tmp = 0;
             PlayerPrefs.SetInt("total_score", main.total_score);
             // The high score is saved only when this score ties or beats it.
             if (main.score >= main.hscore) {

@@ -69,6 +69,9 @@ public class FightTests
 		Assert.Equal(700, hero.Inventory.GetMoney(0));
 		Assert.Equal(120, war.cur_aliance_total_health);
 		GameObject pet = GameObject.FindWithTag("pet");
+		Assert.Equal(new[] { GameObject.Find("Hero_man_1(Clone)"), pet }, new[] { war.Aliance[0], war.Aliance[1] });
+		Assert.Equal(2, war.aliance_count);
+		Assert.DoesNotContain("active agent", Game.Printed);
 		Assert.Equal(new Vector3(0f, 0f, -4f), pet.transform.position);
 		Assert.Equal(1, pet.GetComponent<CombatantComponent>().combatant.Group.TeamID);
 
@@ -92,6 +95,7 @@ public class FightTests
 		Assert.Equal(26, PlayerPrefs.GetInt("Hero_Status_11"));
 		Assert.Equal(" EXP : 30 / 60", Game.Find<Text>("Hero_detail/exp").text);
 		Assert.Equal(" MP : 100 / 100", Game.Find<Text>("Hero_detail/mp").text);
+		Assert.Equal(100, main.Hero_Mxmp);
 		PlayerPrefs.SetInt("Hero_Exp", 0);
 		lvl.change_exp();
 		Assert.Equal(30, PlayerPrefs.GetInt("Hero_Exp"));
@@ -120,6 +124,9 @@ public class FightTests
 		Game.Load("lvl_select_multi");
 		Assert.Equal(BattleOutcome.Draw, ORK.Battle.Outcome);
 		Assert.Empty(EngineHost.errors);
+		PlayerPrefs.SetInt("Hero_Exp", 0);
+		hero.Status[Scenes.Experience].SetValue(40, true, true, true, true, true, true);
+		Assert.Equal(0, PlayerPrefs.GetInt("Hero_Exp"));
 	}
 
 	[Fact]
@@ -144,6 +151,9 @@ public class FightTests
 		Assert.Equal(100, PlayerPrefs.GetInt("High Score"));
 		Assert.Equal(100, PlayerPrefs.GetInt("total_score"));
 		Assert.Equal(" Total Score = 100", Game.Find<Text>("Hero_detail/score").text);
+		ORK.Battle.EndBattle(BattleOutcome.Victory);
+		Hero().Status[Scenes.Experience].SetValue(40, true, true, true, true, true, true);
+		Assert.Equal(100, PlayerPrefs.GetInt("total_score"));
 		Assert.DoesNotContain("achievement", Game.Printed);
 		Assert.Empty(EngineHost.errors);
 	}
