@@ -231,7 +231,7 @@ public class main: MonoBehaviour {
 	public void  toom_full(){
 		if (cashy >= 500) {
 			toaom = 100;
-			cashy -= 500;
+			cashy -= 500;Hero_Mony = cashy;
 			PlayerPrefs.SetInt ("cashy", cashy);
 			PlayerPrefs.SetInt ("Hero_Mony", cashy);
 			PlayerPrefs.SetFloat ("toaom", toaom);
@@ -451,7 +451,9 @@ public class main: MonoBehaviour {
 	void hide_admobe_ads(){
 		show_loading_ads = false;
 		
-		GameObject.Find("UM_SmartBanner").GetComponent<UM_AdExample>().B_Hide();
+		if (GameObject.Find ("UM_SmartBanner")) {
+			GameObject.Find("UM_SmartBanner").GetComponent<UM_AdExample>().B_Hide();
+		}
 	}
 	
 	

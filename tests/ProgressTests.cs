@@ -56,6 +56,8 @@ public class ProgressTests
 			Assert.Equal(100, PlayerPrefs.GetInt("Hero_Mony"));
 			Assert.True(GameObject.Find("getFoodCash"));
 			Assert.True(Game.Find<AudioSource>("Canvas").isPlaying);
+			Game.Find<main>("main").init_level();
+			Assert.Equal(90, PlayerPrefs.GetInt("Hero_Mony"));
 		}
 	}
 
@@ -156,6 +158,8 @@ public class ProgressTests
 		Assert.True(MadLevelProfile.IsCompleted("lvl 1"));
 		GameObject label = GameObject.Find("reset_profile");
 		label.GetComponent<ResetProfileScript>().resetOnRKey = true;
+		Input.ReleaseKey(KeyCode.R);
+		Input.PressKey(KeyCode.R);
 		EngineHost.Step();
 		Input.ReleaseKey(KeyCode.R);
 		Assert.False(MadLevelProfile.IsCompleted("lvl 1"));

@@ -34,7 +34,7 @@ public class ResetProfileScript : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		if(resetOnRKey && Input.GetKey(KeyCode.R)) {
+		if(resetOnRKey && Input.GetKeyDown(KeyCode.R)) {
 			MadLevelProfile.Reset();
 			MadLevel.ReloadCurrent();
 		}
