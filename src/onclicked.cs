@@ -1,4 +1,3 @@
-using System;
 using MadLevelManager;
 using UnityEngine;
 
@@ -10,24 +9,24 @@ public class onclicked : MonoBehaviour
 	private void Start()
 	{
 		// Without a MadSprite on this object, no handlers are attached.
-		var component = GetComponent<MadSprite>();
-		if (component != null)
+		var sprite = GetComponent<MadSprite>();
+		if (sprite != null)
 		{
 			// Handlers are combined, so any already on the sprite still fire.
-			component.onMouseEnter = (MadSprite.Action)Delegate.Combine(component.onMouseEnter, (MadSprite.Action)delegate(MadSprite s)
+			sprite.onMouseEnter += delegate(MadSprite s)
 			{
-				component.AnimScaleTo(Vector3.one*1.5f, 1f, MadiTween.EaseType.easeOutElastic);
-			});
-			component.onMouseExit = (MadSprite.Action)Delegate.Combine(component.onMouseExit, (MadSprite.Action)delegate(MadSprite s)
+				sprite.AnimScaleTo(Vector3.one*1.5f, 1f, MadiTween.EaseType.easeOutElastic);
+			};
+			sprite.onMouseExit += delegate(MadSprite s)
 			{
-				component.AnimScaleTo(Vector3.one, 1f, MadiTween.EaseType.easeOutElastic);
-			});
+				sprite.AnimScaleTo(Vector3.one, 1f, MadiTween.EaseType.easeOutElastic);
+			};
 			// onTap is overwritten, while onMouseDown keeps earlier handlers; both send toom_full
 			// to mymain.
-			component.onMouseDown = (MadSprite.Action)Delegate.Combine(component.onMouseDown, component.onTap = delegate(MadSprite s)
+			sprite.onMouseDown += sprite.onTap = delegate(MadSprite s)
 			{
 				mymain.SendMessage("toom_full");
-			});
+			};
 		}
 	}
 }
