@@ -598,7 +598,7 @@ public class DayOrNight : MonoBehaviour
 		{
 			Debug.LogError("Has Light is enabled, but there is no lightsource attached");
 		}
-		else if (!HasLight && (bool)RotatingLight)
+		else if (!HasLight && RotatingLight)
 		{
 			// Without HasLight the light is switched off rather than left static.
 			RotatingLight.gameObject.SetActive(false);
@@ -670,7 +670,7 @@ public class DayOrNight : MonoBehaviour
 			{
 				RotatingLight.color = Color.Lerp(NightColor, DayColor, BlendValue * 2f);
 				// Equals 1.8 times BlendValue, so intensity climbs from 0 to 0.9 by midday.
-				if ((bool)Sun)
+				if (Sun)
 				{
 					Sun.intensity = BlendValue * 2f - 0.1f * BlendValue * 2f;
 				}
@@ -739,7 +739,7 @@ public class DayOrNight : MonoBehaviour
 				RotatingLight.color = Color.Lerp(DayColor, NightColor, BlendValue * 2f - 1f);
 				// At 0.5 this gives 1 - 0 - 0.1 = 0.9, matching midday. At 0.95 it gives 0.1 -
 				// 0.19 = -0.09, so late-night intensity goes below zero.
-				if ((bool)Sun)
+				if (Sun)
 				{
 					Sun.intensity = 1f - (BlendValue - 0.5f) * 2f - 0.1f * BlendValue * 2f;
 				}
@@ -805,7 +805,7 @@ public class DayOrNight : MonoBehaviour
 	/// </summary>
 	public void MakeLightSetup()
 	{
-		if ((bool)base.transform.FindChild("Shadow Caster"))
+		if (transform.FindChild("Shadow Caster"))
 		{
 			return;
 		}
@@ -813,7 +813,7 @@ public class DayOrNight : MonoBehaviour
 		GameObject gameObject = new GameObject("Shadow Caster");
 		gameObject.AddComponent<Light>();
 		gameObject.GetComponent<Light>().type = LightType.Directional;
-		gameObject.transform.parent = base.transform;
+		gameObject.transform.parent = transform;
 		gameObject.transform.position = gameObject.transform.parent.position;
 		gameObject.GetComponent<Light>().shadows = LightShadows.Soft;
 		GameObject gameObject2 = new GameObject("Sun");
@@ -822,7 +822,7 @@ public class DayOrNight : MonoBehaviour
 		gameObject2.transform.parent = gameObject.transform;
 		// The sun sits behind the caster at -SunDis on local z, and the moon sits at +MoonDis, so
 		// they face each other across the pivot.
-		gameObject2.transform.localPosition = new Vector3(0f, 0f, 0f - SunDis);
+		gameObject2.transform.localPosition = new Vector3(0f, 0f, -SunDis);
 		// Resources.Load returns null when the asset is absent, leaving the sun without a flare or
 		// the moon with no material.
 		gameObject2.GetComponent<Light>().flare = (Flare)Resources.Load("Cold Clear Sun");

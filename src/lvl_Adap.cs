@@ -114,7 +114,7 @@ public class lvl_Adap : MonoBehaviour {
             GameObject[] TT = GameObject.FindGameObjectsWithTag("Enemy");
             if (TT.Length > 0) {
                 foreach (GameObject enemii in TT) {
-                    NavMeshAgent agent = enemii.GetComponent<NavMeshAgent>() as NavMeshAgent;
+                    NavMeshAgent agent = enemii.GetComponent<NavMeshAgent>();
                     if (!agent.pathPending) {
                         enemii.GetComponent<NavMeshAgent>().avoidancePriority = 90;
                         if (agent.remainingDistance <= agent.stoppingDistance + 5) {
@@ -213,12 +213,12 @@ public class lvl_Adap : MonoBehaviour {
         }
         // Achievements are sent only while the game service is connected, so catches made offline
         // unlock nothing. One crow unlocks First_Crow, and two or more unlock Tow_Crow instead.
-        if (SA_Singleton<UM_GameServiceManager>.instance.IsConnected) {
-            if (crow == 1) { SA_Singleton<UM_GameServiceManager>.instance.UnlockAchievement("First_Crow"); }
-            if (saqer > 0) { SA_Singleton<UM_GameServiceManager>.instance.UnlockAchievement("First_Eagle"); }
-            if (horn > 0) { SA_Singleton<UM_GameServiceManager>.instance.UnlockAchievement("First_Toucan"); }
-            if (blbl > 0) { SA_Singleton<UM_GameServiceManager>.instance.UnlockAchievement("First_Canary"); }
-            if (crow > 1) { SA_Singleton<UM_GameServiceManager>.instance.UnlockAchievement("Tow_Crow"); }
+        if (UM_GameServiceManager.instance.IsConnected) {
+            if (crow == 1) { UM_GameServiceManager.instance.UnlockAchievement("First_Crow"); }
+            if (saqer > 0) { UM_GameServiceManager.instance.UnlockAchievement("First_Eagle"); }
+            if (horn > 0) { UM_GameServiceManager.instance.UnlockAchievement("First_Toucan"); }
+            if (blbl > 0) { UM_GameServiceManager.instance.UnlockAchievement("First_Canary"); }
+            if (crow > 1) { UM_GameServiceManager.instance.UnlockAchievement("Tow_Crow"); }
         }
     }
 	/// <summary>
@@ -418,7 +418,7 @@ public class lvl_Adap : MonoBehaviour {
 
                                 // Enemy health changes feed eStatusValueChanged, which keeps the
                                 // team's remaining enemy health current.
-                                tt.Status[STATUS_HEALTH].Changed += new StatusValueChanged(eStatusValueChanged);
+                                tt.Status[STATUS_HEALTH].Changed += eStatusValueChanged;
 
 
                                 Vector3 xx = GameObject.Find("Enemy_stand").transform.position;
@@ -458,7 +458,7 @@ public class lvl_Adap : MonoBehaviour {
                         if (ex.name == "Canary1(Clone)") {
                             tt.Setting.startLevel = main.cur_lvl_num + main.defecult;
                         }
-                        tt.Status[STATUS_HEALTH].Changed += new StatusValueChanged(eStatusValueChanged);
+                        tt.Status[STATUS_HEALTH].Changed += eStatusValueChanged;
                         // Init applies the level to the stats. The startLevel written before it is
                         // overwritten right after, so later reads see cur_lvl_num.
                         tt.Init(main.cur_lvl_num, main.cur_lvl_num, 0);
@@ -488,7 +488,7 @@ public class lvl_Adap : MonoBehaviour {
                         if (xdx.name == "Eagle3(Clone)") {
                             tt.Setting.startLevel = main.cur_lvl_num + main.defecult;
                         }
-                        tt.Status[STATUS_HEALTH].Changed += new StatusValueChanged(eStatusValueChanged);
+                        tt.Status[STATUS_HEALTH].Changed += eStatusValueChanged;
                         tt.Init(main.cur_lvl_num, main.cur_lvl_num, 0);
                         tt.Setting.startLevel = main.cur_lvl_num;
 
@@ -542,9 +542,9 @@ public class lvl_Adap : MonoBehaviour {
 					    
 						// Health and experience changes save the hero through StatusValueChanged,
 						// and magic points through mpStatusValueChanged.
-						my_Hero.GameObject.GetComponent<CombatantComponent>().combatant.Status[STATUS_HEALTH].Changed += new StatusValueChanged(StatusValueChanged);
-                        my_Hero.GameObject.GetComponent<CombatantComponent>().combatant.Status[STATUS_EXPERIENCE].Changed += new StatusValueChanged(StatusValueChanged);
-                        my_Hero.GameObject.GetComponent<CombatantComponent>().combatant.Status[STATUS_MAGIC_POINTS].Changed += new StatusValueChanged(mpStatusValueChanged);
+						my_Hero.GameObject.GetComponent<CombatantComponent>().combatant.Status[STATUS_HEALTH].Changed += StatusValueChanged;
+                        my_Hero.GameObject.GetComponent<CombatantComponent>().combatant.Status[STATUS_EXPERIENCE].Changed += StatusValueChanged;
+                        my_Hero.GameObject.GetComponent<CombatantComponent>().combatant.Status[STATUS_MAGIC_POINTS].Changed += mpStatusValueChanged;
                         my_Hero.GameObject.GetComponent<CombatantComponent>().combatant.LevelChanged += LevelChanged;
                     }
 					my_Hero.GameObject.tag = "Hero";

@@ -458,11 +458,11 @@ public class main: MonoBehaviour {
 	
 	
 	public void  Loading_ShowLeaderBoardsUI(){
-			SA_Singleton<UM_GameServiceManager>.instance.ShowLeaderBoardsUI ();
+			UM_GameServiceManager.instance.ShowLeaderBoardsUI ();
 	}
 	
 	public void  Loading_ShowAchievementsUI(){
-			SA_Singleton<UM_GameServiceManager>.instance.ShowAchievementsUI ();
+			UM_GameServiceManager.instance.ShowAchievementsUI ();
 	}
 	
 	/// <summary>
@@ -511,8 +511,8 @@ public class main: MonoBehaviour {
 		
 		// Achievements are reset only while the game service is connected; otherwise they stay on
 		// the server.
-		if(SA_Singleton<UM_GameServiceManager>.instance.IsConnected){
-			SA_Singleton<UM_GameServiceManager>.instance.ResetAchievements();
+		if(UM_GameServiceManager.instance.IsConnected){
+			UM_GameServiceManager.instance.ResetAchievements();
 		}
 	
 		

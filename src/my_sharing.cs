@@ -257,8 +257,8 @@ public class my_sharing : MonoBehaviour
 
 				// Subscribe before starting the save so the result is not missed; OnImageSaved
 				// removes the subscription again.
-				SA_Singleton<AndroidCamera>.instance.OnImageSaved += OnImageSaved;
-				SA_Singleton<AndroidCamera>.instance.SaveScreenshotToGallery(string.Empty);
+				AndroidCamera.instance.OnImageSaved += OnImageSaved;
+				AndroidCamera.instance.SaveScreenshotToGallery(string.Empty);
 			
 			}
 
@@ -404,7 +404,7 @@ public class my_sharing : MonoBehaviour
 
 		// Unsubscribes at once; otherwise each further save click would add another call of this
 		// handler.
-		SA_Singleton<AndroidCamera>.instance.OnImageSaved -= OnImageSaved;
+		AndroidCamera.instance.OnImageSaved -= OnImageSaved;
 		
 		if(result.IsSucceeded) {
 			AN_PoupsProxy.showMessage("Saved", "Image saved to gallery ");

@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 
 public class mylog : MonoBehaviour
@@ -7,6 +6,6 @@ public class mylog : MonoBehaviour
 	private void Start()
 	{
 		// Passing the component keeps its whole GameObject across scene loads.
-		UnityEngine.Object.DontDestroyOnLoad(this);
+		DontDestroyOnLoad(this);
 	}
 }

@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 
 public class myyinit : MonoBehaviour
@@ -8,7 +7,7 @@ public class myyinit : MonoBehaviour
 	{
 		main.show_loading_ads = true;
 		// Looked up by name; nothing is shown when no UM_SmartBanner object exists.
-		if ((UnityEngine.Object)GameObject.Find("UM_SmartBanner"))
+		if (GameObject.Find("UM_SmartBanner"))
 		{
 			GameObject.Find("UM_SmartBanner").GetComponent<UM_AdExample>().show_banner_in_buttom();
 		}

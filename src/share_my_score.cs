@@ -200,8 +200,8 @@ public class share_my_score : MonoBehaviour {
 			if (GUI.Button (rect, new GUIContent (tex6), "trans_button")) {
 				// Subscribed before the save starts so the result is caught. OnImageSaved removes
 				// one subscription per result.
-				SA_Singleton<AndroidCamera>.instance.OnImageSaved += OnImageSaved;
-				SA_Singleton<AndroidCamera>.instance.SaveScreenshotToGallery(string.Empty);
+				AndroidCamera.instance.OnImageSaved += OnImageSaved;
+				AndroidCamera.instance.SaveScreenshotToGallery(string.Empty);
 			}
 		}//setting button
 		// The toggle is drawn after the icons, so it stays on top where they overlap.
@@ -327,7 +327,7 @@ public class share_my_score : MonoBehaviour {
 	}
 
 	void OnImageSaved(GallerySaveResult result) {
-		SA_Singleton<AndroidCamera>.instance.OnImageSaved -= OnImageSaved;
+		AndroidCamera.instance.OnImageSaved -= OnImageSaved;
 		if(result.IsSucceeded) {
 			AN_PoupsProxy.showMessage("Saved", "Image saved to gallery " );
 			SA_StatusBar.text = "Image saved to gallery";

@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 using UnityEngine.Advertisements;
 
@@ -14,11 +13,11 @@ public class show_unity_Ads : MonoBehaviour
 		}
 		else
 		{
-			if ((UnityEngine.Object)GameObject.Find("UM_SmartBanner"))
+			if (GameObject.Find("UM_SmartBanner"))
 			{
 				GameObject.Find("UM_SmartBanner").GetComponent<UM_AdExample>().show_Interstitial_ads();
 			}
-			if ((UnityEngine.Object)GameObject.Find("UM_SmartBanner"))
+			if (GameObject.Find("UM_SmartBanner"))
 			{
 				GameObject.Find("UM_SmartBanner").GetComponent<UM_AdExample>().show_Interstitial_ads();
 			}

@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 
 public class start_Game : MonoBehaviour
@@ -13,7 +12,7 @@ public class start_Game : MonoBehaviour
 		// audio prefs each launch.
 		if (game_start)
 		{
-			UnityEngine.Object.DontDestroyOnLoad(ads_obj);
+			DontDestroyOnLoad(ads_obj);
 			PlayerPrefs.SetInt("Music", 1);
 			PlayerPrefs.SetInt("Sound", 1);
 			PlayerPrefs.SetFloat("vol", 1f);

@@ -213,7 +213,7 @@ public class up_me : BaseIOSFeaturePreview {
 	}	
 	
 	public void refresh(){
-		SA_Singleton<UM_InAppPurchaseManager>.instance.Init(); 
+		UM_InAppPurchaseManager.instance.Init(); 
 		
 		UM_ExampleStatusBar.text = "Refreshing....";
 		print ( "Refreshing...."  );
