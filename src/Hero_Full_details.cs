@@ -21,7 +21,7 @@ public class Hero_Full_details : MonoBehaviour
 	private int UP_Rosom = 5000;
 	private string UP_Rosom_txt = "5,000";
 	AudioSource audio;
-	int my_x;
+	int my_stat;
 
 	public bool in_scene;
 	public AudioClip impact;
@@ -61,42 +61,40 @@ public class Hero_Full_details : MonoBehaviour
 		lux.text = "LUX = "+my_lux;
 		}
    //Up_me
-		public void upp_me(int x)
+		public void upp_me(int stat)
 	{
 		// The dialog callback gets no stat index, so it is kept here; a second call before the
 		// dialog closes replaces it.
-		my_x = x;
+		my_stat = stat;
 		MobileNativeDialog dialog = new MobileNativeDialog("info", "This cost you :1 Diamond and "+UP_Rosom_txt+" Coins ");
 		dialog.OnComplete += OnDialogClose;
 	}
 	//ON DIALOG CLose
 		private void OnDialogClose(MNDialogResult result) 
 	{
-		int x = my_x;
 		switch(result) 
 		{
 		case MNDialogResult.YES:
 			
-			int y = PlayerPrefs.GetInt ("Hero_Mony");
-			int z = PlayerPrefs.GetInt ("diamond");
-			int f = PlayerPrefs.GetInt ("Hero_Status_Extra"+x);
+			int coins = PlayerPrefs.GetInt ("Hero_Mony");
+			int diamonds = PlayerPrefs.GetInt ("diamond");
+			int extra = PlayerPrefs.GetInt ("Hero_Status_Extra"+my_stat);
 
 			// Requires 5,500 coins but deducts 5,000, so at least 500 coins remain afterwards.
-			if(y >= UP_Rosom+500)
+			if(coins >= UP_Rosom+500)
 			{
-				int d = PlayerPrefs.GetInt ("diamond");
-				if(d > 0)
+				if(diamonds > 0)
 				{
-			y -= UP_Rosom;
-			PlayerPrefs.SetInt ("Hero_Mony",y);
+			coins -= UP_Rosom;
+			PlayerPrefs.SetInt ("Hero_Mony",coins);
 			// The new coin total is written to both keys.
-			PlayerPrefs.SetInt ("cashy",y);
-			my_mny.text = " Coins = "+y+" $";
-			z-=1;
-			PlayerPrefs.SetInt ("diamond",z);
-			my_diamond.text = " Diamond = "+z+"";
+			PlayerPrefs.SetInt ("cashy",coins);
+			my_mny.text = " Coins = "+coins+" $";
+			diamonds-=1;
+			PlayerPrefs.SetInt ("diamond",diamonds);
+			my_diamond.text = " Diamond = "+diamonds+"";
 			// Saved before the re-read below so the redraw includes the new point.
-			PlayerPrefs.SetInt ("Hero_Status_Extra"+x,f+1);
+			PlayerPrefs.SetInt ("Hero_Status_Extra"+my_stat,extra+1);
 
 					int[] Hero_data2= new int[12]; 
 			

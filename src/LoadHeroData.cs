@@ -116,7 +116,7 @@ public class LoadHeroData : MonoBehaviour
 		Exp_Slider.minValue = Hero_MnExp;
 		Exp_Slider.value = Hero_Exp;
 
-		this.my_diamond.text = " Diamond = "+diamy;
+		my_diamond.text = " Diamond = "+diamy;
 		my_mny.text = " Coins = "+Hero_Mony+" $";
 		my_score.text = " Total Score = "+total_score;
 		// Redraws everything from PlayerPrefs again, overwriting what Start just set.
@@ -188,6 +188,6 @@ public class LoadHeroData : MonoBehaviour
 				my_mny.text = " Coins = "+Hero_Mony+" $";
 				my_score.text = " Total Score = "+total_score;
 
-				this.my_diamond.text = " Diamond = "+diamy;
+				my_diamond.text = " Diamond = "+diamy;
 	}
 }

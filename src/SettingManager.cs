@@ -114,7 +114,6 @@ public class SettingManager : MonoBehaviour {
 		GUI.DrawTexture (bgrRect, bar);
 		GUI.matrix = matrixBackup;
 
-		float screenRatio = Screen.width / 768f;
 		Rect BtnRect;
 		BtnRect = new Rect ();
 		BtnRect.width = width;
@@ -128,10 +127,6 @@ public class SettingManager : MonoBehaviour {
 				// width 50 and angle 0 that is anchor.x+50, and each later button adds another 50.
 				// The term (rightSide + width) is 0 when the bar is shown and -4*width when it is
 				// hidden.
-				BtnRect.x = settingRect.x + settingRect.width * (0.5f + Mathf.Cos (angle * Mathf.PI / 180f));
-				BtnRect.y = settingRect.y + settingRect.width * (0.5f + Mathf.Sin (angle * Mathf.PI / 180f));
-				rect.x = BtnRect.x - BtnRect.width / 2 + (rightSide + width) * Mathf.Cos (angle * Mathf.PI / 180f);
-				rect.y = BtnRect.y - BtnRect.height / 2 + (rightSide + width) * Mathf.Sin (angle * Mathf.PI / 180f);
 				BtnRect.x = settingRect.x + settingRect.width * (0.5f + Mathf.Cos (angle * Mathf.PI / 180f));
 				BtnRect.y = settingRect.y + settingRect.width * (0.5f + Mathf.Sin (angle * Mathf.PI / 180f));
 				rect.x = BtnRect.x - BtnRect.width / 2 + (rightSide + width) * Mathf.Cos (angle * Mathf.PI / 180f);
@@ -186,28 +181,28 @@ public class SettingManager : MonoBehaviour {
 	private void UpdateSettings () {
 		switch (ScreenpointToAlign) {
 		case AlignmentScreenpoint.TopLeft:
-			this.cornerPos = new Vector2 (0f, 0f);
+			cornerPos = new Vector2 (0f, 0f);
 			break;
 		case AlignmentScreenpoint.TopMiddle:
-			this.cornerPos = new Vector2 (Screen.width / 2f, 0f);
+			cornerPos = new Vector2 (Screen.width / 2f, 0f);
 			break;
 		case AlignmentScreenpoint.TopRight:
-			this.cornerPos = new Vector2 (Screen.width, 0f);
+			cornerPos = new Vector2 (Screen.width, 0f);
 			break;
 		case AlignmentScreenpoint.LeftMiddle:
-			this.cornerPos = new Vector2 (0f, Screen.height / 2f);
+			cornerPos = new Vector2 (0f, Screen.height / 2f);
 			break;
 		case AlignmentScreenpoint.RightMiddle:
-			this.cornerPos = new Vector2 (Screen.width, Screen.height / 2f);
+			cornerPos = new Vector2 (Screen.width, Screen.height / 2f);
 			break;
 		case AlignmentScreenpoint.BottomLeft:
-			this.cornerPos = new Vector2 (0f, Screen.height);
+			cornerPos = new Vector2 (0f, Screen.height);
 			break;
 		case AlignmentScreenpoint.BottomMiddle:
-			this.cornerPos = new Vector2 (Screen.width / 2f, Screen.height);
+			cornerPos = new Vector2 (Screen.width / 2f, Screen.height);
 			break;
 		case AlignmentScreenpoint.BottomRight:
-			this.cornerPos = new Vector2 (Screen.width, Screen.height);
+			cornerPos = new Vector2 (Screen.width, Screen.height);
 			break;
 		default:
 			break;

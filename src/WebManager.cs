@@ -133,7 +133,6 @@ public class WebManager : MonoBehaviour
 		// restore the GUI.matrix so things are back to how they were
 		GUI.matrix = mym;
 		
-		float uiScale = (Screen.width / 768.0f);
 
 		
 

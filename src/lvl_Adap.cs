@@ -91,7 +91,6 @@ public class lvl_Adap : MonoBehaviour {
 
         matloop.text = to_win_Level(main.cur_lvl_num);   // update text to win level from lvl script ..
         hint.text = show_hint(main.cur_lvl_num);   // update hint text of the level ..
-        Vector3 ddd = al_toom.transform.localScale;
         float hhh = (main.toaom / 100f);
         // A toaom of 50 gives an x/z scale of 1.5 (50 / 100 + 1), and 0 leaves it at 1. The y
         // scale stays flat at 0.3, and the collider radius is pinned at 1, so the catch area grows
@@ -344,7 +343,6 @@ public class lvl_Adap : MonoBehaviour {
     /// panel opens when the food runs out.
     /// </summary>
     public void change_toom_scale() {
-        Vector3 ddd = al_toom.transform.localScale;
         float hhh = (main.toaom /100f);
         al_toom.transform.localScale = new Vector3(hhh+1, .3f, hhh+1);
         al_toom.GetComponent<SphereCollider>().radius = 1f;
@@ -689,8 +687,7 @@ public class lvl_Adap : MonoBehaviour {
     /// </summary>
     public void eStatusValueChanged(ORKFramework.Combatant combatant, int id , int change)
     {
-          int change_val = change;
-			GameObject.Find("lvl_war").GetComponent<Fight_Control>().cur_enemy_total_health =GameObject.Find("lvl_war").GetComponent<Fight_Control>().cur_enemy_total_health + change_val;
+			GameObject.Find("lvl_war").GetComponent<Fight_Control>().cur_enemy_total_health =GameObject.Find("lvl_war").GetComponent<Fight_Control>().cur_enemy_total_health + change;
     }
     /// <summary>
     /// Leaving the level ends any running ORK battle as a draw. The hero's last health is handed to
@@ -742,7 +739,6 @@ public class lvl_Adap : MonoBehaviour {
     /// too.
     /// </summary>
     public void start_battle() {
-            main.Fighting_phase = true;
             main.Fighting_phase = true;
             GameObject[] ttt = GameObject.FindGameObjectsWithTag("Enemy");
             if (ttt.Length > 0) {

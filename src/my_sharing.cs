@@ -63,7 +63,6 @@ public class my_sharing : MonoBehaviour
 	void Start ()
 	{
 		app_URL="https://app.example/share";
-		app_URL="https://app.example/share";
 
 		// init right side
 		rightSide = -width*5;
@@ -136,7 +135,6 @@ public class my_sharing : MonoBehaviour
 		// restore the GUI.matrix so things are back to how they were
 		GUI.matrix = mym;
 		
-		float uiScale = (Screen.width / 768.0f);
 
 
 		

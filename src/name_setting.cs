@@ -8,13 +8,13 @@ public class name_setting : MonoBehaviour
 	// Use this for initialization
 	private void Start()
 	{
-		var text = PlayerPrefs.GetString("Hero_Name");
+		var hero_name = PlayerPrefs.GetString("Hero_Name");
 		// GetString returns an empty string for a never-saved key, so a default name is used.
-		if (text == string.Empty)
+		if (hero_name == string.Empty)
 		{
-			text = "Rakan";
+			hero_name = "Rakan";
 		}
-		my_name.text = string.Empty + text;
+		my_name.text = hero_name;
 		main.cur_lvl_num = 0;
 	}
 

@@ -131,7 +131,6 @@ public class share_my_score : MonoBehaviour {
 		// are placed with explicit cos/sin offsets instead.
 		GUI.matrix = rotaionMatrix; // restore
 
-		float scalingFactor = Screen.width / 768.0f;
 		Rect btnRect = new Rect();
 		btnRect.width = width;
 		btnRect.height = btnRect.width;

@@ -8,8 +8,7 @@ public class show_repeat : MonoBehaviour
 	private void Start()
 	{
 		// An unsaved "tuto" key reads as 0, so the finger stays visible.
-		var @int = PlayerPrefs.GetInt("tuto");
-		if (@int == 1)
+		if (PlayerPrefs.GetInt("tuto") == 1)
 		{
 			fngr.SetActive(false);
 		}

@@ -9,8 +9,7 @@ public class tohidebanner : MonoBehaviour
 
 	public void hide_Banner()
 	{
-		// Find returns null without an active Banner_Ads_me, and the next line then throws.
-		var gameObject = GameObject.Find("Banner_Ads_me");
-		gameObject.GetComponent<AndroidAdMobBanner>().HideBanner();
+		// Find returns null without an active Banner_Ads_me, and the call then throws.
+		GameObject.Find("Banner_Ads_me").GetComponent<AndroidAdMobBanner>().HideBanner();
 	}
 }
