@@ -810,32 +810,32 @@ public class DayOrNight : MonoBehaviour
 			return;
 		}
 		Debug.Log("Made light setup");
-		GameObject gameObject = new GameObject("Shadow Caster");
-		gameObject.AddComponent<Light>();
-		gameObject.GetComponent<Light>().type = LightType.Directional;
-		gameObject.transform.parent = transform;
-		gameObject.transform.position = gameObject.transform.parent.position;
-		gameObject.GetComponent<Light>().shadows = LightShadows.Soft;
-		GameObject gameObject2 = new GameObject("Sun");
-		gameObject2.AddComponent<Light>();
-		gameObject2.GetComponent<Light>().type = LightType.Point;
-		gameObject2.transform.parent = gameObject.transform;
+		GameObject shadowCaster = new GameObject("Shadow Caster");
+		shadowCaster.AddComponent<Light>();
+		shadowCaster.GetComponent<Light>().type = LightType.Directional;
+		shadowCaster.transform.parent = transform;
+		shadowCaster.transform.position = shadowCaster.transform.parent.position;
+		shadowCaster.GetComponent<Light>().shadows = LightShadows.Soft;
+		GameObject sunObject = new GameObject("Sun");
+		sunObject.AddComponent<Light>();
+		sunObject.GetComponent<Light>().type = LightType.Point;
+		sunObject.transform.parent = shadowCaster.transform;
 		// The sun sits behind the caster at -SunDis on local z, and the moon sits at +MoonDis, so
 		// they face each other across the pivot.
-		gameObject2.transform.localPosition = new Vector3(0f, 0f, -SunDis);
+		sunObject.transform.localPosition = new Vector3(0f, 0f, -SunDis);
 		// Resources.Load returns null when the asset is absent, leaving the sun without a flare or
 		// the moon with no material.
-		gameObject2.GetComponent<Light>().flare = (Flare)Resources.Load("Cold Clear Sun");
-		GameObject gameObject3 = GameObject.CreatePrimitive(PrimitiveType.Sphere);
-		gameObject3.name = "Moon";
-		gameObject3.transform.parent = gameObject.transform;
-		gameObject3.transform.localPosition = new Vector3(0f, 0f, MoonDis);
-		gameObject3.GetComponent<Renderer>().material = Resources.Load("Moon") as Material;
-		gameObject3.GetComponent<MeshRenderer>().castShadows = false;
-		gameObject3.GetComponent<MeshRenderer>().receiveShadows = false;
-		Sun = gameObject2.GetComponent<Light>();
-		Moon = gameObject3;
-		RotatingLight = gameObject.GetComponent<Light>();
+		sunObject.GetComponent<Light>().flare = (Flare)Resources.Load("Cold Clear Sun");
+		GameObject moonObject = GameObject.CreatePrimitive(PrimitiveType.Sphere);
+		moonObject.name = "Moon";
+		moonObject.transform.parent = shadowCaster.transform;
+		moonObject.transform.localPosition = new Vector3(0f, 0f, MoonDis);
+		moonObject.GetComponent<Renderer>().material = Resources.Load("Moon") as Material;
+		moonObject.GetComponent<MeshRenderer>().castShadows = false;
+		moonObject.GetComponent<MeshRenderer>().receiveShadows = false;
+		Sun = sunObject.GetComponent<Light>();
+		Moon = moonObject;
+		RotatingLight = shadowCaster.GetComponent<Light>();
 	}
 
 	/// <summary>

@@ -5,19 +5,19 @@ public class Link : MonoBehaviour
 	/// <summary>
 	/// 1 opens the store page, 2 the social page; other values open nothing.
 	/// </summary>
-	public void links(int zx)
+	public void links(int page)
 	{
-		string d = "https://social.example/game-page/";
-		if(zx == 1)
+		string url = "https://social.example/game-page/";
+		if(page == 1)
 		{
-			d = "https://store.example/apps/details?id=com.example.game";
-			Application.OpenURL(d);
+			url = "https://store.example/apps/details?id=com.example.game";
+			Application.OpenURL(url);
 			
 		}
-		if(zx == 2)
+		if(page == 2)
 		{
-			d = "https://social.example/game-page";
-			Application.OpenURL(d);
+			url = "https://social.example/game-page";
+			Application.OpenURL(url);
 			
 		}
 	}

@@ -91,11 +91,11 @@ public class lvl_Adap : MonoBehaviour {
 
         matloop.text = to_win_Level(main.cur_lvl_num);   // update text to win level from lvl script ..
         hint.text = show_hint(main.cur_lvl_num);   // update hint text of the level ..
-        float hhh = (main.toaom / 100f);
+        float food_ratio = (main.toaom / 100f);
         // A toaom of 50 gives an x/z scale of 1.5 (50 / 100 + 1), and 0 leaves it at 1. The y
         // scale stays flat at 0.3, and the collider radius is pinned at 1, so the catch area grows
         // only through the transform scale.
-        al_toom.transform.localScale = new Vector3(hhh + 1, .3f, hhh + 1);
+        al_toom.transform.localScale = new Vector3(food_ratio + 1, .3f, food_ratio + 1);
         al_toom.GetComponent<SphereCollider>().radius = 1f;
         GameObject.Find("Hero_detail").GetComponent<LoadHeroData>().update_player_hud_info();
     }
@@ -110,18 +110,18 @@ public class lvl_Adap : MonoBehaviour {
         // distance plus 5 units and still moving. Enemies already standing still, or with no path,
         // are left alone.
         if (main.cur_lvl_num > 9) {
-            GameObject[] TT = GameObject.FindGameObjectsWithTag("Enemy");
-            if (TT.Length > 0) {
-                foreach (GameObject enemii in TT) {
-                    NavMeshAgent agent = enemii.GetComponent<NavMeshAgent>();
+            GameObject[] enemies = GameObject.FindGameObjectsWithTag("Enemy");
+            if (enemies.Length > 0) {
+                foreach (GameObject enemy in enemies) {
+                    NavMeshAgent agent = enemy.GetComponent<NavMeshAgent>();
                     if (!agent.pathPending) {
-                        enemii.GetComponent<NavMeshAgent>().avoidancePriority = 90;
+                        enemy.GetComponent<NavMeshAgent>().avoidancePriority = 90;
                         if (agent.remainingDistance <= agent.stoppingDistance + 5) {
                             if (!agent.hasPath ||
                               agent.velocity.sqrMagnitude == 0) {
                                 continue;
                             } else {
-                                enemii.GetComponent<NavMeshAgent>().enabled = false;
+                                enemy.GetComponent<NavMeshAgent>().enabled = false;
                             }
                         }
                     }
@@ -135,16 +135,16 @@ public class lvl_Adap : MonoBehaviour {
 	/// <summary>
 	/// Turns the catch counts into 0–3 stars, then saves the hero, the score, the stars and
 	/// completion, shows the result UI and unlocks achievements. Hero data is saved only for a pass
-	/// (st of 1 or more), so a failed level leaves the stored hero unchanged.
+	/// (stars of 1 or more), so a failed level leaves the stored hero unchanged.
 	/// </summary>
 	public void do_compute(int lvl,int soos, int chkn, int deek, int crow, int saqer, int blbl, int horn,int  catched_bird , int score , int total_score ,int total_birds, int defeculte)
 	{
         Toggle_scr_panel.SetActive(true);    // name of scr_pnl ..
-		int st=compute_Level(lvl,soos,chkn,deek,crow,saqer,blbl,horn,catched_bird,score,total_score,total_birds,defeculte);
+		int stars=compute_Level(lvl,soos,chkn,deek,crow,saqer,blbl,horn,catched_bird,score,total_score,total_birds,defeculte);
         // The best score saved so far for this level, read before anything is written. An equal
         // score still rewrites it.
-        int yy = MadLevelManager.MadLevelProfile.GetLevelInteger(MadLevel.currentLevelName, "score");
-        if (st >= 1)
+        int best_score = MadLevelManager.MadLevelProfile.GetLevelInteger(MadLevel.currentLevelName, "score");
+        if (stars >= 1)
         {
             PlayerPrefs.SetInt("Hero_level" , my_Hero.Level);
             PlayerPrefs.SetInt("Hero_Exp" , my_Hero.Status[STATUS_EXPERIENCE].GetValue());
@@ -155,7 +155,7 @@ public class lvl_Adap : MonoBehaviour {
             main.Hero_Mony = my_Hero.Inventory.GetMoney(0);
             // The score is stored only when it ties or beats the saved best, and never on the last
             // level (cur_lvl_num equal to Max_lvl_num).
-            if (score >= yy && main.cur_lvl_num < Max_lvl_num) {
+            if (score >= best_score && main.cur_lvl_num < Max_lvl_num) {
                 MadLevelManager.MadLevelProfile.SetLevelInteger(MadLevel.currentLevelName, "score", score);
                 main.score = score;
             }
@@ -163,7 +163,7 @@ public class lvl_Adap : MonoBehaviour {
 
         // Star flags are only ever set to true and never cleared. A replay that earns fewer stars
         // keeps the earlier ones.
-        if (st == 3) {
+        if (stars == 3) {
             MadLevelManager.MadLevelProfile.SetLevelBoolean(MadLevel.currentLevelName, "star_1", true);
             MadLevelManager.MadLevelProfile.SetLevelBoolean(MadLevel.currentLevelName, "star_2", true);
             MadLevelManager.MadLevelProfile.SetLevelBoolean(MadLevel.currentLevelName, "star_3", true);
@@ -172,30 +172,30 @@ public class lvl_Adap : MonoBehaviour {
                 MadLevelManager.MadLevelProfile.SetCompleted(MadLevel.currentLevelName, true);
             }
         }
-        if (st == 2) {
+        if (stars == 2) {
             MadLevelManager.MadLevelProfile.SetLevelBoolean(MadLevel.currentLevelName, "star_1", true);
             MadLevelManager.MadLevelProfile.SetLevelBoolean(MadLevel.currentLevelName, "star_2", true);
             if (main.cur_lvl_num < Max_lvl_num) {
                 MadLevelManager.MadLevelProfile.SetCompleted(MadLevel.currentLevelName, true);
             }
         }
-        if (st == 1) {
+        if (stars == 1) {
             MadLevelManager.MadLevelProfile.SetLevelBoolean(MadLevel.currentLevelName, "star_1", true);
             if (main.cur_lvl_num < Max_lvl_num) {
                 MadLevelManager.MadLevelProfile.SetCompleted(MadLevel.currentLevelName, true);
             }
         }
-        if (st == 1) {		  star_1.SetActive(true);
+        if (stars == 1) {		  star_1.SetActive(true);
 							  go_2next_lvl.SetActive(true);
 							  save_scr();
 		}
-		if (st == 2) {
+		if (stars == 2) {
 							  star_1.SetActive(true);
 							  star_2.SetActive(true);
 							  go_2next_lvl.SetActive(true);
 							  save_scr();
 		}
-		if (st == 3) {
+		if (stars == 3) {
 							  star_1.SetActive(true);
 							  star_2.SetActive(true);
 							  star_3.SetActive(true);
@@ -203,7 +203,7 @@ public class lvl_Adap : MonoBehaviour {
 							  save_scr();
 		}
 		// Zero stars hides the next-level button, and save_scr is skipped.
-		if (st == 0){
+		if (stars == 0){
 							  go_2next_lvl.SetActive(false);
 
         }
@@ -343,8 +343,8 @@ public class lvl_Adap : MonoBehaviour {
     /// panel opens when the food runs out.
     /// </summary>
     public void change_toom_scale() {
-        float hhh = (main.toaom /100f);
-        al_toom.transform.localScale = new Vector3(hhh+1, .3f, hhh+1);
+        float food_ratio = (main.toaom /100f);
+        al_toom.transform.localScale = new Vector3(food_ratio+1, .3f, food_ratio+1);
         al_toom.GetComponent<SphereCollider>().radius = 1f;
         if (main.toaom < 1) {
             Fill_Food_panel.SetActive(true);
@@ -356,8 +356,8 @@ public class lvl_Adap : MonoBehaviour {
     /// Catched birds under the tags Birds, Extra and Bad_Bird become Enemy, and uncaught Birds are
     /// sent to their escape target.
     /// </summary>
-    public void Fighting(int scoreee) {
-		my_lvl_score = scoreee;
+    public void Fighting(int score) {
+		my_lvl_score = score;
         GameObject.Find("Boxy").GetComponent<FadeInOutShaderColor>().enabled = true;
         WAR_HUD.SetActive(true);
         main.Fighting_phase = true;
@@ -392,126 +392,124 @@ public class lvl_Adap : MonoBehaviour {
             GameObject.Find("Boxy").GetComponent<Animator>().enabled = true;
             GameObject.Find("Boxy").GetComponent<Animator>().SetTrigger("box_go");
         }
-        GameObject[] ttt = GameObject.FindGameObjectsWithTag("Birds");
+        GameObject[] birds = GameObject.FindGameObjectsWithTag("Birds");
         // One running index shared across all three tag loops, so the enemy array in Fight_Control
         // fills with no gaps. It must hold at least as many slots as the caught birds of all three
         // tags.
-        int cntt = 0;
-		if (ttt.Length > 0) {
-            foreach (GameObject ee in ttt) {
-                if (ee.GetComponent<mynav>() != null) {
-                    bool sttt = ee.GetComponent<mynav>().catched;
-                    if (sttt) {
-                        if (ee.GetComponent<NavMeshAgent>()) {
-                            ee.GetComponent<MyPwr>().is_enemy = true;
-                            if (ee.GetComponent<CombatantComponent>() != null) {
-                                Combatant tt = ee.GetComponent<CombatantComponent>().combatant;
-                                tt.Setting.startLevel = main.cur_lvl_num + main.defecult;
-                                if (ee.name == "chkn(Clone)") {
-                                    tt.Setting.startLevel = main.cur_lvl_num + main.defecult;
+        int enemy_index = 0;
+		if (birds.Length > 0) {
+            foreach (GameObject bird in birds) {
+                if (bird.GetComponent<mynav>() != null) {
+                    if (bird.GetComponent<mynav>().catched) {
+                        if (bird.GetComponent<NavMeshAgent>()) {
+                            bird.GetComponent<MyPwr>().is_enemy = true;
+                            if (bird.GetComponent<CombatantComponent>() != null) {
+                                Combatant combatant = bird.GetComponent<CombatantComponent>().combatant;
+                                combatant.Setting.startLevel = main.cur_lvl_num + main.defecult;
+                                if (bird.name == "chkn(Clone)") {
+                                    combatant.Setting.startLevel = main.cur_lvl_num + main.defecult;
                                 }
-                                if (ee.name == "Deek(Clone)") {
-                                    tt.Setting.startLevel = main.cur_lvl_num + main.defecult;
+                                if (bird.name == "Deek(Clone)") {
+                                    combatant.Setting.startLevel = main.cur_lvl_num + main.defecult;
                                 }
 
                                 // Enemy health changes feed eStatusValueChanged, which keeps the
                                 // team's remaining enemy health current.
-                                tt.Status[STATUS_HEALTH].Changed += eStatusValueChanged;
+                                combatant.Status[STATUS_HEALTH].Changed += eStatusValueChanged;
 
 
-                                Vector3 xx = GameObject.Find("Enemy_stand").transform.position;
-                                ee.GetComponent<NavMeshAgent>().SetDestination(xx);
-                                ee.tag = "Enemy";
-                                ee.GetComponent<MyPwr>().is_enemy = true;
-                                ee.GetComponent<MyPwr>().power = tt.Status[STATUS_ATTACK].GetValue();
-                                ee.GetComponent<MyPwr>().Health = tt.Status[STATUS_HEALTH].GetValue();
-                                ee.GetComponent<NavMeshAgent>().Resume();
-                                GameObject.Find("lvl_war").GetComponent<Fight_Control>().aliance_total_health = GameObject.Find("lvl_war").GetComponent<Fight_Control>().enemy_total_health + (tt.Status[STATUS_HEALTH].GetValue());
+                                bird.GetComponent<NavMeshAgent>().SetDestination(GameObject.Find("Enemy_stand").transform.position);
+                                bird.tag = "Enemy";
+                                bird.GetComponent<MyPwr>().is_enemy = true;
+                                bird.GetComponent<MyPwr>().power = combatant.Status[STATUS_ATTACK].GetValue();
+                                bird.GetComponent<MyPwr>().Health = combatant.Status[STATUS_HEALTH].GetValue();
+                                bird.GetComponent<NavMeshAgent>().Resume();
+                                GameObject.Find("lvl_war").GetComponent<Fight_Control>().aliance_total_health = GameObject.Find("lvl_war").GetComponent<Fight_Control>().enemy_total_health + (combatant.Status[STATUS_HEALTH].GetValue());
                                 GameObject.Find("lvl_war").GetComponent<Fight_Control>().cur_aliance_total_health = GameObject.Find("lvl_war").GetComponent<Fight_Control>().enemy_total_health;
-                                ee.GetComponent<MyPwr>().is_enemy = true;
-                                GameObject.Find("lvl_war").GetComponent<Fight_Control>().enemy_count = cntt;
-                                GameObject.Find("lvl_war").GetComponent<Fight_Control>().enemy[cntt] = ee.gameObject;
-                                GameObject.Find("lvl_war").GetComponent<Fight_Control>().enemy_total_health = GameObject.Find("lvl_war").GetComponent<Fight_Control>().enemy_total_health + ee.GetComponent<CombatantComponent>().combatant.Status[STATUS_HEALTH].GetValue();
-                                egroup.Join(tt);       // add your game object to the enemy group ..
-                                cntt++;
+                                bird.GetComponent<MyPwr>().is_enemy = true;
+                                GameObject.Find("lvl_war").GetComponent<Fight_Control>().enemy_count = enemy_index;
+                                GameObject.Find("lvl_war").GetComponent<Fight_Control>().enemy[enemy_index] = bird;
+                                GameObject.Find("lvl_war").GetComponent<Fight_Control>().enemy_total_health = GameObject.Find("lvl_war").GetComponent<Fight_Control>().enemy_total_health + bird.GetComponent<CombatantComponent>().combatant.Status[STATUS_HEALTH].GetValue();
+                                egroup.Join(combatant);       // add your game object to the enemy group ..
+                                enemy_index++;
                             }
                         }
                     } else {
-                        ee.GetComponent<NavMeshAgent>().SetDestination(ee.GetComponent<mynav>().escape_Target.transform.position);     // defult target to escape ..
+                        bird.GetComponent<NavMeshAgent>().SetDestination(bird.GetComponent<mynav>().escape_Target.transform.position);     // defult target to escape ..
                     }
                 }
             }
         }
-        GameObject[] x_ttt = GameObject.FindGameObjectsWithTag("Extra");
-        if (x_ttt.Length > 0) {
-            foreach (GameObject ex in x_ttt) {
-                if (ex.GetComponent<mynav>() != null && ex.GetComponent<mynav>().catched) {
-                    if (ex.GetComponent<CombatantComponent>() != null) {
-                        ex.tag = "Enemy";
-                        Combatant tt = ex.GetComponent<CombatantComponent>().combatant;
-                        tt.Setting.startLevel = main.cur_lvl_num;
-                        if (ex.name == "hornbill(Clone)") {
-                            tt.Setting.startLevel = main.cur_lvl_num + main.defecult;
+        GameObject[] extras = GameObject.FindGameObjectsWithTag("Extra");
+        if (extras.Length > 0) {
+            foreach (GameObject extra in extras) {
+                if (extra.GetComponent<mynav>() != null && extra.GetComponent<mynav>().catched) {
+                    if (extra.GetComponent<CombatantComponent>() != null) {
+                        extra.tag = "Enemy";
+                        Combatant combatant = extra.GetComponent<CombatantComponent>().combatant;
+                        combatant.Setting.startLevel = main.cur_lvl_num;
+                        if (extra.name == "hornbill(Clone)") {
+                            combatant.Setting.startLevel = main.cur_lvl_num + main.defecult;
                         }
-                        if (ex.name == "Canary1(Clone)") {
-                            tt.Setting.startLevel = main.cur_lvl_num + main.defecult;
+                        if (extra.name == "Canary1(Clone)") {
+                            combatant.Setting.startLevel = main.cur_lvl_num + main.defecult;
                         }
-                        tt.Status[STATUS_HEALTH].Changed += eStatusValueChanged;
+                        combatant.Status[STATUS_HEALTH].Changed += eStatusValueChanged;
                         // Init applies the level to the stats. The startLevel written before it is
                         // overwritten right after, so later reads see cur_lvl_num.
-                        tt.Init(main.cur_lvl_num, main.cur_lvl_num, 0);
-                        tt.Setting.startLevel = main.cur_lvl_num;
-                        egroup.Join(ex.GetComponent<CombatantComponent>().combatant);
+                        combatant.Init(main.cur_lvl_num, main.cur_lvl_num, 0);
+                        combatant.Setting.startLevel = main.cur_lvl_num;
+                        egroup.Join(extra.GetComponent<CombatantComponent>().combatant);
                     }
-                    ex.GetComponent<MyPwr>().is_enemy = true;
-                    ex.GetComponent<NavMeshAgent>().SetDestination(GameObject.Find("Enemy_stand").transform.position);
-                    ex.transform.LookAt(GameObject.Find("pet_stand").transform.position);
-                    GameObject.Find("lvl_war").GetComponent<Fight_Control>().enemy[cntt] = ex.gameObject;
-                    GameObject.Find("lvl_war").GetComponent<Fight_Control>().enemy_total_health = GameObject.Find("lvl_war").GetComponent<Fight_Control>().enemy_total_health + ex.GetComponent<CombatantComponent>().combatant.Status[STATUS_HEALTH].GetValue();
-                    cntt++;
+                    extra.GetComponent<MyPwr>().is_enemy = true;
+                    extra.GetComponent<NavMeshAgent>().SetDestination(GameObject.Find("Enemy_stand").transform.position);
+                    extra.transform.LookAt(GameObject.Find("pet_stand").transform.position);
+                    GameObject.Find("lvl_war").GetComponent<Fight_Control>().enemy[enemy_index] = extra;
+                    GameObject.Find("lvl_war").GetComponent<Fight_Control>().enemy_total_health = GameObject.Find("lvl_war").GetComponent<Fight_Control>().enemy_total_health + extra.GetComponent<CombatantComponent>().combatant.Status[STATUS_HEALTH].GetValue();
+                    enemy_index++;
                 }
             }
         }
-        GameObject[] x_tdd = GameObject.FindGameObjectsWithTag("Bad_Bird");
-        if (x_tdd.Length > 0) {
-            foreach (GameObject xdx in x_tdd) {
-                if (xdx.GetComponent<mynav>() != null && xdx.GetComponent<mynav>().catched) {
-                    if (xdx.GetComponent<CombatantComponent>() != null) {
-                        xdx.tag = "Enemy";
-                        Combatant tt = xdx.GetComponent<CombatantComponent>().combatant;
-                        tt.Setting.startLevel = main.cur_lvl_num;
-                        if (xdx.name == "Crow(Clone)") {
-                            tt.Setting.startLevel = main.cur_lvl_num + main.defecult;
+        GameObject[] bad_birds = GameObject.FindGameObjectsWithTag("Bad_Bird");
+        if (bad_birds.Length > 0) {
+            foreach (GameObject bad_bird in bad_birds) {
+                if (bad_bird.GetComponent<mynav>() != null && bad_bird.GetComponent<mynav>().catched) {
+                    if (bad_bird.GetComponent<CombatantComponent>() != null) {
+                        bad_bird.tag = "Enemy";
+                        Combatant combatant = bad_bird.GetComponent<CombatantComponent>().combatant;
+                        combatant.Setting.startLevel = main.cur_lvl_num;
+                        if (bad_bird.name == "Crow(Clone)") {
+                            combatant.Setting.startLevel = main.cur_lvl_num + main.defecult;
                         }
-                        if (xdx.name == "Eagle3(Clone)") {
-                            tt.Setting.startLevel = main.cur_lvl_num + main.defecult;
+                        if (bad_bird.name == "Eagle3(Clone)") {
+                            combatant.Setting.startLevel = main.cur_lvl_num + main.defecult;
                         }
-                        tt.Status[STATUS_HEALTH].Changed += eStatusValueChanged;
-                        tt.Init(main.cur_lvl_num, main.cur_lvl_num, 0);
-                        tt.Setting.startLevel = main.cur_lvl_num;
+                        combatant.Status[STATUS_HEALTH].Changed += eStatusValueChanged;
+                        combatant.Init(main.cur_lvl_num, main.cur_lvl_num, 0);
+                        combatant.Setting.startLevel = main.cur_lvl_num;
 
                         // Crow and Eagle3 are initialised again at cur_lvl_num + defecult, so
                         // these two fight above the level number when defecult is positive.
-                        if (xdx.name == "Crow(Clone)") {tt.Init(main.cur_lvl_num + main.defecult, main.cur_lvl_num + main.defecult, 0);
-                            tt.Setting.startLevel = main.cur_lvl_num + main.defecult;
+                        if (bad_bird.name == "Crow(Clone)") {combatant.Init(main.cur_lvl_num + main.defecult, main.cur_lvl_num + main.defecult, 0);
+                            combatant.Setting.startLevel = main.cur_lvl_num + main.defecult;
                         }
-                        if (xdx.name == "Eagle3(Clone)") {tt.Init(main.cur_lvl_num + main.defecult, main.cur_lvl_num + main.defecult, 0);
-                            tt.Setting.startLevel = main.cur_lvl_num + main.defecult;
+                        if (bad_bird.name == "Eagle3(Clone)") {combatant.Init(main.cur_lvl_num + main.defecult, main.cur_lvl_num + main.defecult, 0);
+                            combatant.Setting.startLevel = main.cur_lvl_num + main.defecult;
                         }
-                        egroup.Join(xdx.GetComponent<CombatantComponent>().combatant);
+                        egroup.Join(bad_bird.GetComponent<CombatantComponent>().combatant);
                     }
-                    xdx.GetComponent<MyPwr>().is_enemy = true;
-                    xdx.GetComponent<NavMeshAgent>().SetDestination(GameObject.Find("Enemy_stand").transform.position);
-                    xdx.transform.LookAt(GameObject.Find("pet_stand").transform.position);
-                    GameObject.Find("lvl_war").GetComponent<Fight_Control>().enemy[cntt] = xdx.gameObject;
-                    GameObject.Find("lvl_war").GetComponent<Fight_Control>().enemy_total_health = GameObject.Find("lvl_war").GetComponent<Fight_Control>().enemy_total_health + xdx.GetComponent<CombatantComponent>().combatant.Status[STATUS_HEALTH].GetValue();
-                    cntt++;
+                    bad_bird.GetComponent<MyPwr>().is_enemy = true;
+                    bad_bird.GetComponent<NavMeshAgent>().SetDestination(GameObject.Find("Enemy_stand").transform.position);
+                    bad_bird.transform.LookAt(GameObject.Find("pet_stand").transform.position);
+                    GameObject.Find("lvl_war").GetComponent<Fight_Control>().enemy[enemy_index] = bad_bird;
+                    GameObject.Find("lvl_war").GetComponent<Fight_Control>().enemy_total_health = GameObject.Find("lvl_war").GetComponent<Fight_Control>().enemy_total_health + bad_bird.GetComponent<CombatantComponent>().combatant.Status[STATUS_HEALTH].GetValue();
+                    enemy_index++;
                 }
             }
         }
         // The current enemy health starts equal to the full total summed from all three loops.
         GameObject.Find("lvl_war").GetComponent<Fight_Control>().cur_enemy_total_health = GameObject.Find("lvl_war").GetComponent<Fight_Control>().enemy_total_health;
-        GameObject.Find("lvl_war").GetComponent<Fight_Control>().enemy_count = cntt;
+        GameObject.Find("lvl_war").GetComponent<Fight_Control>().enemy_count = enemy_index;
         if (Hero.Length > 0) {
             int CNT_Hero = 0;
             group = ORKFramework.ORK.Game.PlayerHandler.GetGroup(0);
@@ -520,21 +518,18 @@ public class lvl_Adap : MonoBehaviour {
 				if (hero != null) {
 					my_Hero = ORKFramework.ORK.Combatants.Create(1, group);
 					my_Hero.Init();
-                    string tmp_name = PlayerPrefs.GetString("Hero_Name");
-                    my_Hero.SetName(tmp_name);
+                    my_Hero.SetName(PlayerPrefs.GetString("Hero_Name"));
                     // Status slots 4 to 10 get the extra base values saved under
                     // "Hero_Status_Extra" + index. Slot 11, the experience, is restored from main
                     // just below instead.
                     for (int x = 4; x < 11; x++) {
-                        int ttx = PlayerPrefs.GetInt("Hero_Status_Extra" + x);
-                        my_Hero.Status[x].AddBaseValue(ttx);
+                        my_Hero.Status[x].AddBaseValue(PlayerPrefs.GetInt("Hero_Status_Extra" + x));
                     }
                     // Experience and money come from main, not PlayerPrefs, so main must already
                     // hold the saved values before the fight starts.
                     my_Hero.Status[STATUS_EXPERIENCE].SetValue(main.Hero_Exp, true, true, true, true, true, true);
                     my_Hero.Inventory.SetMoney(0, main.Hero_Mony, false, false);
-                    Vector3 xdx = GameObject.Find("Hero_spawn").transform.position;
-                    my_Hero.Spawn(xdx, false, 0f, false, new Vector3(1f, 1f, 1f));
+                    my_Hero.Spawn(GameObject.Find("Hero_spawn").transform.position, false, 0f, false, new Vector3(1f, 1f, 1f));
                     group.Join(my_Hero);
 					if (my_Hero.GameObject.GetComponent<CombatantComponent>() != null) {
 					    
@@ -718,12 +713,12 @@ public class lvl_Adap : MonoBehaviour {
         egroup.Leave(cmp, true);
     }
     /// <summary>
-    /// Subtracts damage straight from health. For example, 100 hp with xvx 30 gives 70. A negative
-    /// xvx raises health.
+    /// Subtracts damage straight from health. For example, 100 hp with damage 30 gives 70. A
+    /// negative damage raises health.
     /// </summary>
-    public void Hero_take_dmage(int xvx) {
+    public void Hero_take_dmage(int damage) {
         int hp = my_Hero.Status[STATUS_HEALTH].GetValue();
-        hp -= xvx;
+        hp -= damage;
 
         my_Hero.Status[STATUS_HEALTH].SetValue(hp, true, true, true, false, true, true);
         GameObject.Find("Hero_detail").GetComponent<LoadHeroData>().update_player_hud_info();
@@ -740,27 +735,27 @@ public class lvl_Adap : MonoBehaviour {
     /// </summary>
     public void start_battle() {
             main.Fighting_phase = true;
-            GameObject[] ttt = GameObject.FindGameObjectsWithTag("Enemy");
-            if (ttt.Length > 0) {
-                foreach (GameObject ee in ttt) {
+            GameObject[] tagged = GameObject.FindGameObjectsWithTag("Enemy");
+            if (tagged.Length > 0) {
+                foreach (GameObject obj in tagged) {
                     if (main.cur_lvl_num > 9) {
-                        ee.GetComponent<NavMeshAgent>().enabled = true;
-                        if (ee.GetComponent<NavMeshAgent>()) {
-                            ee.GetComponent<NavMeshAgent>().speed = 2f;
+                        obj.GetComponent<NavMeshAgent>().enabled = true;
+                        if (obj.GetComponent<NavMeshAgent>()) {
+                            obj.GetComponent<NavMeshAgent>().speed = 2f;
                         }
                     } else {
-                        ee.GetComponent<NavMeshAgent>().enabled = false;
+                        obj.GetComponent<NavMeshAgent>().enabled = false;
                     }
                 }
             }
-            ttt = GameObject.FindGameObjectsWithTag("Hero");
-            if (ttt.Length > 0) {
-                foreach (GameObject ee in ttt) {
+            tagged = GameObject.FindGameObjectsWithTag("Hero");
+            if (tagged.Length > 0) {
+                foreach (GameObject obj in tagged) {
                     if (main.cur_lvl_num == 9) {
-                        ee.GetComponent<NavMeshAgent>().enabled = false;
+                        obj.GetComponent<NavMeshAgent>().enabled = false;
                     }
-                    if (ee.GetComponent<NavMeshAgent>()) {
-                        ee.GetComponent<NavMeshAgent>().speed = 0f;
+                    if (obj.GetComponent<NavMeshAgent>()) {
+                        obj.GetComponent<NavMeshAgent>().speed = 0f;
                     }
                 }
             }
@@ -785,9 +780,9 @@ public class lvl_Adap : MonoBehaviour {
             main.Hero_Exp = my_Hero.Status[STATUS_EXPERIENCE].GetValue();
             main.Hero_Mony = my_Hero.Inventory.GetMoney(0);
             main.Hero_MxExp = my_Hero.Status[STATUS_EXPERIENCE].GetMaxValue();
-            int yy = MadLevelManager.MadLevelProfile.GetLevelInteger(MadLevel.currentLevelName, "score");
+            int best_score = MadLevelManager.MadLevelProfile.GetLevelInteger(MadLevel.currentLevelName, "score");
             // The per-level best is only raised or equalled, never lowered.
-            if (main.score_tmp >= yy) {
+            if (main.score_tmp >= best_score) {
                 MadLevelManager.MadLevelProfile.SetLevelInteger(MadLevel.currentLevelName, "score", main.score_tmp);
             }
             main.score = main.score_tmp;
