@@ -459,7 +459,7 @@ public class lvl_Adap : MonoBehaviour {
                         // overwritten right after, so later reads see cur_lvl_num.
                         combatant.Init(main.cur_lvl_num, main.cur_lvl_num, 0);
                         combatant.Setting.startLevel = main.cur_lvl_num;
-                        egroup.Join(extra.GetComponent<CombatantComponent>().combatant);
+                        egroup.Join(combatant);
                     }
                     extra.GetComponent<MyPwr>().is_enemy = true;
                     extra.GetComponent<NavMeshAgent>().SetDestination(GameObject.Find("Enemy_stand").transform.position);
@@ -496,7 +496,7 @@ public class lvl_Adap : MonoBehaviour {
                         if (bad_bird.name == "Eagle3(Clone)") {combatant.Init(main.cur_lvl_num + main.defecult, main.cur_lvl_num + main.defecult, 0);
                             combatant.Setting.startLevel = main.cur_lvl_num + main.defecult;
                         }
-                        egroup.Join(bad_bird.GetComponent<CombatantComponent>().combatant);
+                        egroup.Join(combatant);
                     }
                     bad_bird.GetComponent<MyPwr>().is_enemy = true;
                     bad_bird.GetComponent<NavMeshAgent>().SetDestination(GameObject.Find("Enemy_stand").transform.position);
